@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework.Graphics;
+
+
+namespace Core
+{
+    public class FontManager : ContentContainer<SpriteFont>
+    {
+    }
+}

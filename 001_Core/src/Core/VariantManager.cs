@@ -1,0 +1,7 @@
+namespace Core
+{
+    public class VariantManager : GenericContainer<string, Variant>
+    {
+
+    }
+}

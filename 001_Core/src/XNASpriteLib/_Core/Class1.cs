@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace _Core
+{
+    public class Class1
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Core
+{
+    public enum SPRITE_STATE
+    {
+        SS_SELECTABLE,
+        SS_SELECTED,
+        SS_HIGHLIGHTED,
+        SS_VISIBLE,        
+        SS_MAX
+    }
+}
