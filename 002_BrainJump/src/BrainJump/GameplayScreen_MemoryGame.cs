@@ -53,7 +53,7 @@ namespace BrainJump
             delayStartRoundConditionPackage.conditionsContainer.conditions.Add(
                 new Core.ConditionTimeDelay("delay finished?", 6000));
             delayStartRoundConditionPackage.actionsContainer.actions.Add(
-                new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_ENDED)));
+                new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_FIRST_TIME_INIT)));
             delayStartRoundConditionPackage.actionsContainer.actions.Add(
                 new Core.ActionDeleteOnExecute());
             ScreenManager.ConditionManager.Add(delayStartRoundConditionPackage);
@@ -153,11 +153,11 @@ namespace BrainJump
             selectedCorrectPackage.conditionsContainer.conditions.Add(
                 new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             selectedCorrectPackage.conditionsContainer.conditions.Add(
-                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SpriteState.SS_SELECTED)));
+                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SPRITE_STATE.SS_SELECTED)));
             selectedCorrectPackage.actionsContainer.actions.Add(
                 new Core.ActionAssignmentEquals(sprite.colorTarget, new Core.ColorWrapper(ScreenManager.ColorCorrect)));
             selectedCorrectPackage.actionsContainer.actions.Add(
-                new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ENDING_ROUND_SUCCESS)));
+                new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_SUCCESS)));
             selectedCorrectPackage.actionsContainer.actions.Add(new Core.ActionDeleteOnExecute());
             return selectedCorrectPackage;
         }
@@ -168,10 +168,10 @@ namespace BrainJump
             selectedIncorrectPackage.conditionsContainer.conditions.Add(
                 new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             selectedIncorrectPackage.conditionsContainer.conditions.Add(
-                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SpriteState.SS_SELECTED)));
+                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SPRITE_STATE.SS_SELECTED)));
             selectedIncorrectPackage.actionsContainer.actions.Add(
                 new Core.ActionAssignmentEquals(
-                    gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ENDING_ROUND_FAILURE)));
+                    gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_FAILED)));
             selectedIncorrectPackage.actionsContainer.actions.Add(
                 new Core.ActionAssignmentEquals(sprite.colorTarget, new Core.ColorWrapper(ScreenManager.ColorIncorrect)));
             selectedIncorrectPackage.actionsContainer.actions.Add(

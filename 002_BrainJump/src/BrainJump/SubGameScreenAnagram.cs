@@ -89,7 +89,7 @@ namespace BrainJump
             if (ScreenManager.InputState.IsSelectA(null, out playerIndex))
             {
                 SpriteTypeWrapper sprite = spriteChoices[selectedEntry.value];
-                if (sprite.spriteState.value.Get(Sprite.SPRITE_STATE_SELECTABLE))
+                if (sprite.spriteState.value.Get((int)SPRITE_STATE.SS_SELECTABLE))
                 {
                     if (sprite.value().value_as_char() == wordCorrect[letterIndex])
                     {
@@ -101,7 +101,7 @@ namespace BrainJump
                         letterIndex++;
                         if (letterIndex == wordCorrect.Length)
                         {
-                            gameModeNew.assignment_equals(new GameModeWrapper(GAME_MODE.GM_POST_ROUND));
+                            gameModeNew.assignment_equals(new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS));
                         }
                     }
                     else

@@ -84,7 +84,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("correct?", sprite.value(), spriteChoiceCorrect.value()));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(renderableQuestion.val, answerString));
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_POST_ROUND)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
             return conditionPackage;
         }
@@ -95,7 +95,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperNotEqual("correct?", sprite.value(), spriteChoiceCorrect.value()));
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_FAIL)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(renderableQuestion.val, answerString));

@@ -653,7 +653,7 @@ namespace BrainJump
 
             ScreenManager.SpriteManager.AddSpriteInFocus(targetSprite.unique_id.value);
 
-            if (!targetSprite.spriteState.value[SpriteStateFlags.COLLECTED])
+            if (!targetSprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED])
             {
                 int direction = 0;
                 PlayerIndex pi;
@@ -698,12 +698,12 @@ namespace BrainJump
             {
                 ScreenManager.AudioManager.PlayCue("button_click_version_25");
 
-                if (-1 != prevSelectedEntry && (!spriteChoices[prevSelectedEntry].spriteState.value.Get(SpriteStateFlags.COLLECTED)))
+                if (-1 != prevSelectedEntry && (!spriteChoices[prevSelectedEntry].spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED)))
                 {
                     Helper.SetSpriteStateSelectableAndVisible(spriteChoices[prevSelectedEntry].spriteState);
                 }
 
-                if (!targetSprite.spriteState.value.Get(SpriteStateFlags.COLLECTED))
+                if (!targetSprite.spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED))
                 {
                     Helper.SetSpriteStateSelectableAndVisibleAndHighlighted(targetSprite.spriteState);
                 }
@@ -880,7 +880,7 @@ namespace BrainJump
                 ScreenManager.AudioManager.PlayCue("correct_sound");
             }
 
-            if (verthorzCorrectWindows == 18 && GAME_MODE.GM_MONEY_CHALLENGE == gameMode.value)
+            if (verthorzCorrectWindows == 18 && GAME_MODE.GM_IN_PLAY == gameMode.value)
             {
                 OnEndRoundSuccess();
             }

@@ -24,7 +24,7 @@ namespace BrainJump
         Vector2 questionStringSize;
         Vector2 questionStringNovelTitleSize;
 
-        string[,] wordChoicesBooks;
+        protected string[,] wordChoicesBooks;
 
         public SubGameScreenGeneralKnowledgeBooks()
         {
@@ -1433,7 +1433,7 @@ namespace BrainJump
             ConditionPackage result = new ConditionPackage("sprite selected success");
             result.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
-            result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_SEQUENCE_END_CORRECT)));
+            result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));
             return result;
         }
@@ -1443,7 +1443,7 @@ namespace BrainJump
             ConditionPackage result = new ConditionPackage("sprite selected failure");
             result.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
-            result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_SEQUENCE_END_INCORRECT)));
+            result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorIncorrect)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));
             return result;
@@ -1455,7 +1455,7 @@ namespace BrainJump
 
             helpString.assignment_equals(new StringWrapper(""));
 
-            questionString = "Who wrote this book?";
+            questionString = Question();
             questionStringSize = this.ScreenManager.SmallFont.MeasureString(questionString);
 
             Texture2D choiceLong = this.ScreenManager.TextureManager.Get("choiceLong");
@@ -1612,6 +1612,11 @@ namespace BrainJump
             generateWordChoices();
         }
 
+        protected virtual string Question()
+        {
+            return "Who wrote this book?";
+        }
+
         public override string HelpMessage()
         {
             return "Name the author";
@@ -1622,9 +1627,9 @@ namespace BrainJump
             return "General Knowledge: Books";
         }
 
-        public override SubGameScreen.SUBGAME_TYPE SubGameType()
+        public override SUBGAME_TYPE SubGameType()
         {
-            return SubGameScreen.SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_BOOKS;
+            return SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_BOOKS;
         }
 
         public override int StartingScore()

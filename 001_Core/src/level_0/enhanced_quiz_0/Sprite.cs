@@ -98,7 +98,7 @@ namespace Core
         {
             base.Draw(spriteBatch);
 
-            if (spriteState.value.Get((int)SpriteState.ST_DRAW_BG_QUAD))
+            if (spriteState.value.Get((int)SPRITE_STATE.SS_VISIBLE))
             {
                 DrawSprite(spriteBatch);
             }

@@ -46,10 +46,10 @@ namespace BrainJump
 
             switch (GameSettings.gameVersion)
             {
-                case GAME_CHOICE.JColloquial:
+                case (int)VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_1:
                     str = "Brain Jump 2\n\n10 Challenging games including:\n\n   - Sudoku\n   - Anagrams\n   - Money handling\n   - Identify country flags\n   - General knowledge\n\nSee how high you can score!";
                     break;
-                case GAME_CHOICE.Facts:
+                case (int)VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_2:
                     str = "Brain Jump\n\n11 Challenging games including:\n\n   - Wordsearch\n   - Hangman\n   - Spelling\n   - Math\n   - Shape recognition\n   - sliding puzzle\n\nSee how high you can score!";
                     break;
             }

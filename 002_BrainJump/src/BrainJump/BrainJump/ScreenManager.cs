@@ -893,7 +893,7 @@ namespace BrainJump
                 SpriteCreation.DEFAULT_COLOR_START,
                 SpriteCreation.DEFAULT_COLOR_TARGET,
                 SpriteCreation.DEFAULT_COLOR_TIME);
-            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_CONTROLLER_BUTTON_B, "               Back");
+            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_B, "               Back");
         }
 
         public SpriteXBoxControl CreateSpriteXBoxControlSelect(TextureManager textureManager)
@@ -913,7 +913,7 @@ namespace BrainJump
                 SpriteCreation.DEFAULT_COLOR_START,
                 SpriteCreation.DEFAULT_COLOR_TARGET,
                 SpriteCreation.DEFAULT_COLOR_TIME);
-            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_CONTROLLER_BUTTON_A, "                Select");
+            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_A, "                Select");
         }
 
         public SpriteXBoxControl CreateSpriteXBoxControlStart(TextureManager textureManager)
@@ -933,7 +933,7 @@ namespace BrainJump
                 SpriteCreation.DEFAULT_COLOR_START,
                 SpriteCreation.DEFAULT_COLOR_TARGET,
                 SpriteCreation.DEFAULT_COLOR_TIME);
-            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_CONTROLLER_BUTTON_START, "                  Press Start");
+            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_START, "                  Press Start");
         }
 
         public SpriteXBoxControl CreateSpriteXBoxControlMenu(TextureManager textureManager)
@@ -953,7 +953,7 @@ namespace BrainJump
                 SpriteCreation.DEFAULT_COLOR_START,
                 SpriteCreation.DEFAULT_COLOR_TARGET,
                 SpriteCreation.DEFAULT_COLOR_TIME);
-            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_CONTROLLER_BUTTON_BACK, "               Menu");
+            return new SpriteXBoxControl(sc, XBOX_CONTROLLER_BUTTON.XBOX_BACK, "               Menu");
         }
         #endregion
         #region startDifficulty

@@ -35,10 +35,10 @@ namespace BrainJump
         {
             ConditionPackage conditionPackagePlayerHit = new ConditionPackage("sprite selected success");
 
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GAME_MODE_IN_PLAY)));
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_SELECTED, 1)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
-            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GAME_MODE_ROUND_OVER_NEW_ROUND)));
+            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
 
             return conditionPackagePlayerHit;
@@ -47,10 +47,10 @@ namespace BrainJump
         {
             ConditionPackage conditionPackagePlayerHit = new ConditionPackage("sprite selected failure");
 
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GAME_MODE_IN_PLAY)));
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_SELECTED, 1)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
-            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GAME_MODE_ROUND_OVER_FAILURE)));
+            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
 
@@ -290,7 +290,7 @@ namespace BrainJump
                     }
                 }
             }
-            else if (GAME_MODE.GAME_MODE_IN_PLAY != gameMode.value_as_game_mode())
+            else if (GAME_MODE.GM_IN_PLAY != gameMode.value_as_game_mode())
             {
                 foreach (SpriteStatic sprite in spritesToRemember)
                 {
@@ -306,7 +306,7 @@ namespace BrainJump
 
             PlayerIndex pIndex;
 
-            if (false == acceptDPad.value)
+            if (0 == acceptDPad.value)
             {
             }
             else if (timeUntilSpritesToRememberFadeOutInMs > 0)

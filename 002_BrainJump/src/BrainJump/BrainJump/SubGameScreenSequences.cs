@@ -95,7 +95,7 @@ namespace BrainJump
         {
             base.HandleInput(input);
 
-            if (false == acceptDPad.value)
+            if (0 == acceptDPad.value)
             {
                 return;
             }
@@ -109,7 +109,7 @@ namespace BrainJump
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
 
             spriteBatch.Begin();
-			if (GAME_MODE.GAME_MODE_IN_PLAY != gameMode.value && answerString != "")
+			if (GAME_MODE.GM_IN_PLAY != gameMode.value && answerString != "")
             {
 				ScreenManager.SpriteBatch.DrawString(ScreenManager.MenuFont, answerString, new Vector2(ScreenHelper.screenWidth * 0.5f, ScreenHelper.screenHeight * 0.5f), Color.White, 0, new Vector2(answerStringSize.X * 0.5f, answerStringSize.Y * 0.5f), ScreenManager.textScale, SpriteEffects.None, 0);
 			}
@@ -127,11 +127,11 @@ namespace BrainJump
         {
             ConditionPackage conditionPackagePlayerHit = new ConditionPackage("sprite selected success");
 
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GAME_MODE_IN_PLAY)));
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_SELECTED, 1)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
-            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GAME_MODE_ROUND_OVER_NEW_ROUND)));
+            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionDeleteOnExecute());
 
             return conditionPackagePlayerHit;
@@ -140,10 +140,10 @@ namespace BrainJump
         {
             ConditionPackage conditionPackagePlayerHit = new ConditionPackage("sprite selected failure");
 
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GAME_MODE_IN_PLAY)));
-            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_SELECTED, 1)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
+            conditionPackagePlayerHit.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
-            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GAME_MODE_ROUND_OVER_FAILURE)));
+            conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackagePlayerHit.actionsContainer.actions.Add(new ActionDeleteOnExecute());

@@ -165,17 +165,17 @@ namespace BrainJump
             spriteConditionPackage.conditionsContainer.conditions.Add(
               new TypeWrapperEqual("in play?",
                   this.gameMode,
-                  new GameModeWrapper(GAME_MODE.GM_PLAYING)));
+                  new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
 
             spriteConditionPackage.conditionsContainer.conditions.Add(
                 new TypeWrapperOr("selected?", sprite.spriteState,
-                    Helper.NewBitArrayWrapper(Sprite.SPRITE_STATES.SS_MAX, Sprite.SPRITE_STATES.SS_SELECTED)));
+                    Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             spriteConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("word correct?", sprite.value(), this.wordCorrect));
 
             // now the actions
             spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));
-            spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(this.gameModeNew, new GameModeWrapper(GAME_MODE.GM_SELECT_CORRECT)));
+            spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(this.gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             spriteConditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
 
             return spriteConditionPackage;
@@ -187,16 +187,16 @@ namespace BrainJump
             spriteConditionPackage.conditionsContainer.conditions.Add(
               new TypeWrapperEqual("in play?",
                   this.gameMode,
-                  new GameModeWrapper(GAME_MODE.GM_PLAYING)));
+                  new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
 
             spriteConditionPackage.conditionsContainer.conditions.Add(
                 new TypeWrapperOr("selected?", sprite.spriteState,
-                    Helper.NewBitArrayWrapper(Sprite.SPRITE_STATES.SS_MAX, Sprite.SPRITE_STATES.SS_SELECTED)));
+                    Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             spriteConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperNotEqual("word incorrect?", sprite.value(), this.wordCorrect));
 
             // now the actions
-            spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(this.gameModeNew, new GameModeWrapper(GAME_MODE.GM_SELECT_INCORRECT)));
+            spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(this.gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorIncorrect)));
             spriteConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(this.spriteChoiceCorrect.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));
             spriteConditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -322,8 +322,8 @@ namespace BrainJump
                         (this.spritePicture as SpriteAnimated).animationManager.SetFrame(randomWordsIndex);
                         this.spritePicture.colorTarget.value = Color.White;
                         this.spritePicture.color.value = Color.White;
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_VISIBLE] = true;
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_ANIMATED] = false;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] = true;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_HIGHLIGHTED] = false;
 
                         this.shapeDescriptionString = this.choiceShapeDescriptions[randomWordsIndex];
                         this.shapeDescriptionStringSize = this.ScreenManager.SmallFont.MeasureString(this.shapeDescriptionString);
@@ -336,8 +336,8 @@ namespace BrainJump
 
                         (this.spritePicture as SpriteAnimated).animationManager.SetFrame(0);
                         this.spritePicture.colorTarget.value = choiceColors[randomWordsIndex];
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_VISIBLE] = true;
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_ANIMATED] = true;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] = true;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_HIGHLIGHTED] = true;
 
                         this.shapeDescriptionString = "";
                     }
@@ -347,8 +347,8 @@ namespace BrainJump
                     {
                         this.questionString = "What's this number called?";
 
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_VISIBLE] = false;
-                        this.spritePicture.spriteState.value[(int)Sprite.SPRITE_STATES.SS_ANIMATED] = false;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] = false;
+                        this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_HIGHLIGHTED] = false;
 
                         this.shapeDescriptionString = "";                       
                     }

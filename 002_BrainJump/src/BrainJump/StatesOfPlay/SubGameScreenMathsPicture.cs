@@ -81,7 +81,7 @@ namespace BrainJump
                 // however, there will be only one correct match for each block
                 do
                 {
-                    CreateArithmeticProblem( ref operands, ref eArithmeticOperation, out iResult );
+                    CreateArithmeticProblem( ref operands, ref eArithmeticOperation, ref iResult );
                 }
                 while( valuesAnswers.Contains( iResult.ToString()) ); // we don't want the exact same numrical answer to appear twice
 
@@ -186,7 +186,7 @@ namespace BrainJump
         /// </summary>
         public override void Update( GameModelTime gameModelTime, bool otherScreenHasFocus, bool coveredByOtherScreen )
         {
-            if( GAME_MODE.GAME_MODE_STANDARD == gameMode.value && 1 == acceptDPad.value )
+            if( GAME_MODE.GM_IN_PLAY == gameMode.value && 1 == acceptDPad.value )
             {
                 // for each SpriteIntWrapper select, check selection options
                 List<Sprite> selected = new List<Sprite>();
@@ -197,7 +197,7 @@ namespace BrainJump
                     switch( s.type() )
                     {
                         // note: no need to keep a ptr to the Sprites retrieved in this loop..they're already in our spriteChoices var
-                        case Sprite.TYPE.SPRITE_TYPE_WRAPPER:
+                        case Sprite.TYPE.ST_MATHS_PICTURE:
                             ++numSpriteIntWrappers.value;
 
                             if( s.spriteState.value[1] ) // if sprite is selected
@@ -383,7 +383,7 @@ namespace BrainJump
             ConditionPackage cp = new ConditionPackage( "change game mode when all SpriteIntWrappers selected" );
             cp.conditionsContainer.conditions.Add( new TypeWrapperEqual("maxSpriteIntWrappers == numSpriteIntWrappersSelected?",maxSpriteIntWrappers, numSpriteIntWrappersSelected));
 
-            cp.actionsContainer.actions.Add( new ActionAssignmentEquals( gameModeNew, new GameModeWrapper(GAME_MODE.GAME_MODE_FINISH_ROUND)));
+            cp.actionsContainer.actions.Add( new ActionAssignmentEquals( gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add( new ActionDeleteOnExecute()); // only check this condition once
 
             ScreenManager.ConditionManager.Add( cp );
@@ -405,7 +405,6 @@ namespace BrainJump
                 case DIFFICULTY.D_EASY:    return 360000;
                 case DIFFICULTY.D_MEDIUM:  return 240000;
                 case DIFFICULTY.D_HARD:
-                case DIFFICULTY.D_EXPERT:
                 default:                   return 120000;
             }
         }

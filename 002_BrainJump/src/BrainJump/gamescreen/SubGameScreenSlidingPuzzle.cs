@@ -77,7 +77,7 @@ namespace BrainJump
         {
             base.LoadContent();
 
-            Texture2D test = ScreenManager.TextureManager[ScreenManager.puzzlePicturePath + "0"];
+            Texture2D test = ScreenManager.TextureManager.Get(ScreenManager.puzzlePicturePath + "0");
 
             int questionIndex = ScreenManager.Rand.Next(BrainJump.ScreenManager.numPuzzlePictures);
             for (int i = 0; i < totalSpriteChoices; ++i)
@@ -102,7 +102,7 @@ namespace BrainJump
 
             ConditionPackage cp = new ConditionPackage("change game mode when puzzle completed");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("puzzleComplete", puzzleComplete, new IntWrapper(1)));
-            cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_WIN)));
+            cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add(new ActionDeleteOnExecute());
             ScreenManager.ConditionManager.Add(cp);
 
@@ -145,7 +145,7 @@ namespace BrainJump
                 }
                 else
                 {
-                    if (false == anySpritesMoving() && 0 == acceptDPad.value && GAME_MODE.GM_GET_READY == gameMode.value)
+                    if (false == anySpritesMoving() && 0 == acceptDPad.value && GAME_MODE.GM_INVALID == gameMode.value)
                     {
                         OnStartRound(); 
                     }
@@ -214,8 +214,8 @@ namespace BrainJump
 
             float moveTime = 1.0f;
             float magnitude = 0.005f;
-            spriteChoices[selectedEntry.value].SetMovement(new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RM_LINEAR, spriteChoices[prevIndex].position, 0.0f, moveTime, magnitude));
-            spriteChoices[prevIndex].SetMovement(new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RM_LINEAR, spriteChoices[selectedEntry.value].position, 0.0f, moveTime, magnitude));
+            spriteChoices[selectedEntry.value].SetMovement(new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RT_MOVE_SIMPLE, spriteChoices[prevIndex].position, 0.0f, moveTime, magnitude));
+            spriteChoices[prevIndex].SetMovement(new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RT_MOVE_SIMPLE, spriteChoices[selectedEntry.value].position, 0.0f, moveTime, magnitude));
 
             ScreenManager.AudioManager.PlayCue("button_click_version_24");
         }

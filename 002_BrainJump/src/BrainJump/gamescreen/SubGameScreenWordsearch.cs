@@ -68,7 +68,7 @@ namespace BrainJump
         {
             base.LoadContent();
 
-            Texture2D selectionTex = ScreenManager.TextureManager["selectionSizeBox"];
+            Texture2D selectionTex = ScreenManager.TextureManager.Get("selectionSizeBox");
 
             for (int j = 0; j < spriteChoicesPerRow; ++j)
             {
@@ -120,8 +120,8 @@ namespace BrainJump
                 {
                     SpriteTypeWrapper gridSprite = getGridSprite(i, j);
                     // if that sprite has been clicked
-                    if (gridSprite.spriteState.value[(int)SpriteState.SPRITE_STATE.VISIBLE] &&
-                        gridSprite.spriteState.value[(int)SpriteState.SPRITE_STATE.SELECTED])
+                    if (gridSprite.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] &&
+                        gridSprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED])
                     {
                         // check if sprite corresponds to an element in the grid words
                         int wordIndex = getGridWordIndex(i, j);
@@ -164,7 +164,7 @@ namespace BrainJump
             // if all the words have been discovered
             if (gridWords.Count == numWordsRevealed)
             {
-                if (GAME_MODE.GM_ROUND_PLAY == gameMode.value)
+                if (GAME_MODE.GM_IN_PLAY == gameMode.value)
                 {
                     OnEndRoundSuccess();
                 }
@@ -209,11 +209,11 @@ namespace BrainJump
             if (prevSelEntry != selectedEntry.value)
             {
                 ScreenManager.AudioManager.PlayCue("button_click_version_25");
-                if (-1 != prevSelEntry && false == spriteChoices[prevSelEntry].spriteState.value.Get((int)SpriteState.SPRITE_STATE.SELECTED))
+                if (-1 != prevSelEntry && false == spriteChoices[prevSelEntry].spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED))
                 {
                     Helper.SetSpriteStateSelectableAndVisible(spriteChoices[prevSelEntry].spriteState);
                 }
-                if (false == spriteChoices[selectedEntry.value].spriteState.value.Get((int)SpriteState.SPRITE_STATE.SELECTED))
+                if (false == spriteChoices[selectedEntry.value].spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED))
                 {
                     Helper.SetSpriteStateSelectableAndVisibleAndHighlighted(spriteChoices[selectedEntry.value].spriteState);
                 }
@@ -480,7 +480,7 @@ namespace BrainJump
 
             CreateSelectionSprite(spriteScale);
 
-            gameMode.value = generateWordChoices() ? GAME_MODE.GM_ROUND_PLAY : GAME_MODE.GM_ENDED_ROUND_FAILURE;
+            gameMode.value = generateWordChoices() ? GAME_MODE.GM_IN_PLAY : GAME_MODE.GM_ROUND_FAILED;
         }
 
         public override int RoundOverDelayInMs()

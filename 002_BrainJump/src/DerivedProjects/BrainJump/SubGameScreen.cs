@@ -283,7 +283,7 @@ namespace BrainJump
             averageScore.value = 0;
             roundsPlayed.value = 0;
 
-            gameMode.value = GAME_MODE.GM_INITIALISING;
+            gameMode.value = GAME_MODE.GM_INVALID;
 
             roundsLeftToPlay.value = maxRounds.value = 10 * (1 + (int)OptionsMenuScreen.currentDifficulty);
             helpString.assignment_equals(new StringWrapper(""));
@@ -492,23 +492,23 @@ namespace BrainJump
             {
                 switch (gameModeNew.value)
                 {
-                    case GAME_MODE.GM_COUNT_IN:
+                    case GAME_MODE.GM_INTRO:
                         break;
 
                     case GAME_MODE.GM_IN_PLAY:
                         break;
 
-                    case GAME_MODE.GM_ROUND_OVER:
+                    case GAME_MODE.GM_GAME_OVER:
                         break;
 
-                    case GAME_MODE.GM_INITIALISING:
+                    case GAME_MODE.GM_INVALID:
                         break;
 
-                    case GAME_MODE.GM_ROUND_OVER_FAILED:
+                    case GAME_MODE.GM_ROUND_FAILED:
                         OnEndRoundFailed();
                         break;
 
-                    case GAME_MODE.GM_ROUND_OVER_SUCCESS:
+                    case GAME_MODE.GM_ROUND_SUCCESS:
                         OnEndRoundSuccess();
                         break;
 
@@ -516,11 +516,11 @@ namespace BrainJump
                         OnStartRound();
                         break;
 
-                    case GAME_MODE.GM_INIT:
+                    case GAME_MODE.GM_FIRST_TIME_INIT:
                         OnFirstTimeInit();
                         break;
 
-                    case GAME_MODE.GM_SUBGAME_COMPLETE:
+                    case GAME_MODE.GM_END_SUBGAME:
                         OnEndSubgame();
                         break;
 
@@ -593,7 +593,7 @@ namespace BrainJump
                     ScreenManager.ConditionManager.Add(delayUntilRemovePackage);
 
                     ConditionPackage removeOnButtonPressPackage = new ConditionPackage("click past help string");
-                    removeOnButtonPressPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("SELECT_A?", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.MAX, (int)XBOX_CONTROLLER_BUTTON.BUTTON_B)));
+                    removeOnButtonPressPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("SELECT_A?", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XBOX_CONTROLLER_BUTTON.XBOX_B)));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(helpString, new StringWrapper("")));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(acceptDPad, new IntWrapper(1)));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -699,7 +699,7 @@ namespace BrainJump
                 ScreenManager.timeToSave = true;
             }
             ScreenManager.SpritesFadeOutAndRemove();
-            gameMode.value = GAME_MODE.GM_INITIALISING;
+            gameMode.value = GAME_MODE.GM_INVALID;
         }
 
         protected virtual void OnEndRound()
@@ -707,10 +707,10 @@ namespace BrainJump
             if (roundsLeftToPlay.value > 0)
             {
                 ScreenManager.ConditionManager.Add(createDelayUntilStartRoundConditionPackage(roundOverDelayInMs));
-                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.BUTTON_B));
-                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.BUTTON_Y));
-                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.BUTTON_A));
-                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.BUTTON_X));
+                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.XBOX_B));
+                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.XBOX_Y));
+                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.XBOX_A));
+                ScreenManager.ConditionManager.Add(createDelayUntilUserCanChooseToStartRoundConditionPackage(500, XBOX_CONTROLLER_BUTTON.XBOX_X));
             }
             else
             {
@@ -732,7 +732,7 @@ namespace BrainJump
         protected virtual void OnEndRoundSuccess()
         {
             numRoundsSuccess.value++;
-            gameMode.value = GAME_MODE.GM_ROUND_OVER_SUCCESS;
+            gameMode.value = GAME_MODE.GM_ROUND_SUCCESS;
             ScreenManager.AudioManager.PlayCue("correct_sound");
             totalScore.value += percentScore();
 
@@ -749,7 +749,7 @@ namespace BrainJump
         {
             anyWrongAnswers.value = 1;
             numRoundsFailed.value++;
-            gameMode.value = GAME_MODE.GM_ROUND_OVER_FAILED;
+            gameMode.value = GAME_MODE.GM_ROUND_FAILED;
             ScreenManager.AudioManager.PlayCue("incorrect_sound");
             OnEndRound();
         }
@@ -764,7 +764,7 @@ namespace BrainJump
             ConditionPackage delayUntilStartPackage = new ConditionPackage("Delay until exit screen");
             delayUntilStartPackage.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", delay));
             delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(ScreenManager.endSubGame, new IntWrapper(1)));
-            delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_SUBGAME_COMPLETE)));
+            delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_END_SUBGAME)));
             return delayUntilStartPackage;
         }
 
@@ -780,7 +780,7 @@ namespace BrainJump
         {
             ConditionPackage delayUntilStartPackage = new ConditionPackage("DelayUntilUserCanChooseToStartRound");
             delayUntilStartPackage.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", delay));
-            delayUntilStartPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("XBoxControllerButtonCondition", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.MAX, (int)button)));
+            delayUntilStartPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("XBoxControllerButtonCondition", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)button)));
 
             delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_START_ROUND)));
             return delayUntilStartPackage;
@@ -895,15 +895,15 @@ namespace BrainJump
             switch (i)
             {
                 case 0:
-                    return XBOX_CONTROLLER_BUTTON.BUTTON_A;
+                    return XBOX_CONTROLLER_BUTTON.XBOX_A;
                 case 1:
-                    return XBOX_CONTROLLER_BUTTON.BUTTON_B;
+                    return XBOX_CONTROLLER_BUTTON.XBOX_B;
                 case 2:
-                    return XBOX_CONTROLLER_BUTTON.BUTTON_Y;
+                    return XBOX_CONTROLLER_BUTTON.XBOX_Y;
                 case 3:
-                    return XBOX_CONTROLLER_BUTTON.BUTTON_X;
+                    return XBOX_CONTROLLER_BUTTON.XBOX_X;
                 default:
-                    return XBOX_CONTROLLER_BUTTON.BUTTON_B;
+                    return XBOX_CONTROLLER_BUTTON.XBOX_B;
             }
         }
 
@@ -912,7 +912,7 @@ namespace BrainJump
             ConditionPackage selectionXBoxControllerConditionPackage = new ConditionPackage(XBoxControllerButtonConditionName);
             selectionXBoxControllerConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("visible?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE)));
             selectionXBoxControllerConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selectable?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE)));
-            selectionXBoxControllerConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("XBoxControllerButtonCondition", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.MAX, (int)XboxControlFromIterator(i))));
+            selectionXBoxControllerConditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("XBoxControllerButtonCondition", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XboxControlFromIterator(i))));
             selectionXBoxControllerConditionPackage.actionsContainer.actions.Add(new ActionAssignmentOr(sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             return selectionXBoxControllerConditionPackage;
         }
@@ -926,7 +926,7 @@ namespace BrainJump
             {
                 timeExpiredConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             }
-            timeExpiredConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_OVER_FAILED)));
+            timeExpiredConditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             return timeExpiredConditionPackage;
         }
 

@@ -91,7 +91,7 @@ namespace BrainJump {
                      SpriteCreation.DEFAULT_ALPHA_TARGET, SpriteCreation.DEFAULT_ALPHA_TARGET, SpriteCreation.DEFAULT_ALPHA_TIME,
                       SpriteCreation.DEFAULT_SCALE_START, SpriteCreation.DEFAULT_SCALE_TARGET, SpriteCreation.DEFAULT_SCALE_TIME,
                       SpriteCreation.DEFAULT_COLOR_START, SpriteCreation.DEFAULT_COLOR_TARGET, SpriteCreation.DEFAULT_COLOR_TIME);
-                SpriteXBoxControl xbc = new SpriteXBoxControl(ok, XBOX_CONTROLLER_BUTTON.DPADLEFT, "             Ok");
+                SpriteXBoxControl xbc = new SpriteXBoxControl(ok, XBOX_CONTROLLER_BUTTON.KEYBOARD_ENTER, "             Ok");
                 xbc.disableWhenGamePaused = false;
                 xbc.autoDraw = false;
                 xboxControls.Add(xbc);
@@ -103,7 +103,7 @@ namespace BrainJump {
                           SpriteCreation.DEFAULT_ALPHA_TARGET, SpriteCreation.DEFAULT_ALPHA_TARGET, SpriteCreation.DEFAULT_ALPHA_TIME,
                           SpriteCreation.DEFAULT_SCALE_START, SpriteCreation.DEFAULT_SCALE_TARGET, SpriteCreation.DEFAULT_SCALE_TIME,
                           SpriteCreation.DEFAULT_COLOR_START, SpriteCreation.DEFAULT_COLOR_TARGET, SpriteCreation.DEFAULT_COLOR_TIME);
-                    xbc = new SpriteXBoxControl(cancel, XBOX_CONTROLLER_BUTTON.DPADRIGHT, "                   Cancel");
+                    xbc = new SpriteXBoxControl(cancel, XBOX_CONTROLLER_BUTTON.KEYBOARD_ESCAPE, "                   Cancel");
                     xbc.disableWhenGamePaused = false;
                     xbc.autoDraw = false;
                     xboxControls.Add(xbc);

@@ -94,10 +94,10 @@ namespace BrainJump
         {
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected success");
 
-            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.gmInPlay)));
+            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
 
-            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.gmShowingSelectionStateSuccess)));
+            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
 
             return cp;
@@ -107,10 +107,10 @@ namespace BrainJump
         {
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected failure");
 
-            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.gmInPlay)));
+            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
 
-            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.gmShowingSelectionStateFailure)));
+            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_FAILED)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
 

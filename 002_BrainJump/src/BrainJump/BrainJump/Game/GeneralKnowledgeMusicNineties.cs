@@ -1895,7 +1895,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual(
                 "in play?",
                 this.gameMode,
-                new GameModeWrapper(GAME_MODE.GM_PLAY)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
 
             //a condition to check that the sprite is selected/touching a selector
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr(
@@ -1929,7 +1929,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual(
                 "in play?",
                 this.gameMode,
-                new GameModeWrapper(GAME_MODE.GM_PLAY)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
 
             //a condition to check that the sprite is selected/touching a selector
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr(
@@ -1940,7 +1940,7 @@ namespace BrainJump
             //an action to change the game mode to round failure
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
                 gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_ROUND_FAILURE)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
 
             //a type wrapper that will change the color of the sprite to incorrect
             //highlight the incorrect sprite clicked

@@ -123,7 +123,7 @@ namespace BrainJump
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             spriteBatch.Begin();
 
-            if ("" != questionString && gameMode.value == GAME_MODE.GM_GAME_PROGRESS)
+            if ("" != questionString && gameMode.value == GAME_MODE.GM_IN_PLAY)
             {
                 this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.MenuFont, questionString, new Vector2(ScreenHelper.screenWidth / 2.0f, (float)ScreenHelper.screenHeight * 0.4f),
                     Color.White, 0, new Vector2(questionStringSize.X / 2.0f, questionStringSize.Y / 2.0f), this.ScreenManager.textScale, SpriteEffects.None, 0);
@@ -145,16 +145,16 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected success");
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?",
                 gameMode,
-                new GameModeWrapper(GAME_MODE.GM_GAME_PROGRESS)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?",
                 sprite.spriteState,
-                Helper.NewBitArrayWrapper(SPRITE_STATE.SS_IS_SELECTED, 1)));
+                Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
                 sprite.colorTarget,
                 new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
                 gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_ROUND_RESULT_VIEW)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
 
             return conditionPackage;
@@ -168,13 +168,13 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected failure");
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?",
                 gameMode,
-                new GameModeWrapper(GAME_MODE.GM_GAME_PROGRESS)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?",
                  sprite.spriteState,
-                Helper.NewBitArrayWrapper(SPRITE_STATE.SS_IS_SELECTED, 1)));
+                Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
                 gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_ROUND_RESULT_VIEW_FAILURE)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
                 sprite.colorTarget,
                 new ColorWrapper(ScreenManager.ColorIncorrect)));

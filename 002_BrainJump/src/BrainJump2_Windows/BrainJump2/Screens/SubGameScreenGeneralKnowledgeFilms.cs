@@ -354,7 +354,7 @@ namespace BrainJump
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected success");
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));                        
-            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_HANDLE_SUCCESS)));
+            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new Core.ColorWrapper(ScreenManager.ColorCorrect)));            
 
             return cp;
@@ -365,7 +365,7 @@ namespace BrainJump
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected failure");
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
-            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_HANDLE_FAILURE)));
+            cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_FAILED)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new Core.ColorWrapper(ScreenManager.ColorIncorrect)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new Core.ColorWrapper(ScreenManager.ColorCorrect)));     
             return cp;

@@ -67,7 +67,7 @@ namespace BrainJump
                 return;
             }
 
-            if (GAME_MODE.GM_PLAY == gameMode.value)
+            if (GAME_MODE.GM_IN_PLAY == gameMode.value)
             {
                 if (1 == acceptDPad.value)
                 {
@@ -78,7 +78,7 @@ namespace BrainJump
                     numSpriteTypeWrapperNoToStrings.value = 0;
                     foreach (Sprite sprite in ScreenManager.SpriteManager.Sprites())
                     {
-                        if (Sprite.TYPE.ENTRY == sprite.type())
+                        if (Sprite.TYPE.ST_TYPE_WRAPPER == sprite.type())
                         {
                             ++numSpriteTypeWrapperNoToStrings.value;
 
@@ -274,7 +274,7 @@ namespace BrainJump
                     cp = new ConditionPackage("SpriteTypeWrapperNoToString move");
                     cp.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", (i + j * 6) * 50));
                     cp.actionsContainer.actions.Add(new ActionSpriteSetMovement(sprite,
-                        new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RMT_LINEAR, movePosition, 0f, 0.6f, 0.001f)));
+                        new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RT_MOVE_SIMPLE, movePosition, 0f, 0.6f, 0.001f)));
                     cp.actionsContainer.actions.Add(new ActionDeleteOnExecute());
                     ScreenManager.ConditionManager.Add(cp);
 
@@ -306,7 +306,7 @@ namespace BrainJump
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("maxSpriteTypeWrapperNoToStrings == numSpriteTypeWrapperNoToStrings?",
                 maxSpriteTypeWrapperNoToStrings, numSpriteTypeWrapperNoToStrings));
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals((TypeWrapper)gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_PLAY)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             cp.actionsContainer.actions.Add(new ActionDeleteOnExecute());
             ScreenManager.ConditionManager.Add(cp);
 
@@ -315,7 +315,7 @@ namespace BrainJump
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("maxSpriteTypeWrapperNoToStrings == numSpriteTypeWrapperNoToStringsSelected?",
                 maxSpriteTypeWrapperNoToStrings, numSpriteTypeWrapperNoToStringsSelected));
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals((TypeWrapper)gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_POST_ROUND_DELAY)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
 
             cp.actionsContainer.actions.Add(new ActionCreateConditionPackage(ScreenManager.ConditionManager, createDelayUntilExitScreen(SubGameScreen.roundOverDelayInMs)));
 
@@ -350,7 +350,7 @@ namespace BrainJump
 
             foreach (Sprite sprite in ScreenManager.SpriteManager.Sprites())
             {
-                if (Sprite.TYPE.ENTRY == sprite.type())
+                if (Sprite.TYPE.ST_TYPE_WRAPPER == sprite.type())
                 {
                     sprite.spriteState.value[1] = true;
                 }

@@ -21,11 +21,11 @@ namespace BrainJump
         {
             var cp = new ConditionPackage("sprite selected success");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode,
-                new GameModeWrapper(GAME_MODE.GM_PLAY)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
 
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_POST_ROUND_DELAY)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget,
                 new ColorWrapper(ScreenManager.ColorCorrect)));
             return cp;
@@ -35,11 +35,11 @@ namespace BrainJump
         {
             var cp = new ConditionPackage("sprite selected failure");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode,
-                new GameModeWrapper(GAME_MODE.GM_PLAY)));
+                new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
 
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
-                new GameModeWrapper(GAME_MODE.GM_POST_ROUND_DELAY_INCORRECT)));
+                new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget,
                 new ColorWrapper(ScreenManager.ColorIncorrect)));
 

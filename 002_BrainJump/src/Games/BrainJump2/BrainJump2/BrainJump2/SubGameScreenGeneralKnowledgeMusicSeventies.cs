@@ -1213,9 +1213,9 @@ namespace BrainJump
         ConditionPackage createSelectedCorrectSpriteConditionPackage(SpriteTypeWrapper sprite)
         {
             ConditionPackage conditionPackageSelectedSuccess = new ConditionPackage("sprite selected success");
-            conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.gmStandardInPlayMode)));
+            conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
-            conditionPackageSelectedSuccess.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.gmCorrect)));
+            conditionPackageSelectedSuccess.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackageSelectedSuccess.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             return conditionPackageSelectedSuccess;
         }
@@ -1223,9 +1223,9 @@ namespace BrainJump
         ConditionPackage createSelectedIncorrectSpriteConditionPackage(SpriteTypeWrapper sprite)
         {
             ConditionPackage conditionPackageSelectedFailure = new ConditionPackage("sprite selected failure");
-            conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.gmStandardInPlayMode)));
+            conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
-            conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.gmWrong)));
+            conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             return conditionPackageSelectedFailure;

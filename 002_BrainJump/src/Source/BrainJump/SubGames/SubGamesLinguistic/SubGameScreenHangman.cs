@@ -129,12 +129,12 @@ namespace BrainJump
             {
                 ScreenManager.AudioManager.PlayCue("button_click_version_25");
 
-                if (-1 != previousSelectedEntry && !spriteChoices[previousSelectedEntry].spriteState.value.Get(SpriteState.ssSelected))
+                if (-1 != previousSelectedEntry && !spriteChoices[previousSelectedEntry].spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED))
                 {
                     Core.Helper.SetSpriteStateSelectableAndVisible(spriteChoices[previousSelectedEntry].spriteState);
                 }
 
-                if (!spriteChoices[selectedEntry.value].spriteState.value.Get(SpriteState.ssSelected))
+                if (!spriteChoices[selectedEntry.value].spriteState.value.Get((int)SPRITE_STATE.SS_SELECTED))
                 {
                     Core.Helper.SetSpriteStateSelectableAndVisibleAndHighlighted(spriteChoices[selectedEntry.value].spriteState);
                 }
@@ -168,11 +168,11 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected success");
 
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(SpriteState.ssSelectableAndVisible, SpriteState.ssSelected)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
 
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_POST_PLAY)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackage.actionsContainer.actions.Add(new ActionAudioManagerPlayCue(ScreenManager.AudioManager, "correct_sound"));
 
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -186,13 +186,13 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected failure");
 
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(SpriteState.ssSelectableAndVisible, SpriteState.ssSelected)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(anyWrongAnswers, new IntWrapper(1)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentSubtract(roundScore, new IntWrapper(2500)));
 
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_POST_PLAY_INCORRECT)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAudioManagerPlayCue(ScreenManager.AudioManager, "incorrect_sound"));
 
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -206,7 +206,7 @@ namespace BrainJump
             {
                 if (c == spriteChoices[i].value().value_as_char())
                 {
-                    return spriteChoices[i].spriteState.value[SpriteState.ssSelected];
+                    return spriteChoices[i].spriteState.value[(int)SPRITE_STATE.SS_SELECTED];
                 }
             }
 

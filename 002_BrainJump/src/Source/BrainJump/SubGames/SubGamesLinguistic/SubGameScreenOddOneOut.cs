@@ -63,11 +63,11 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected success");
 
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(SpriteState.ssSelectableAndVisible, SpriteState.ssSelected)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_POST_PLAY)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackage.actionsContainer.actions.Add(new ActionAudioManagerPlayCue(ScreenManager.AudioManager, "correct_sound"));
 
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -81,14 +81,14 @@ namespace BrainJump
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected failure");
 
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(SpriteState.ssSelectableAndVisible, SpriteState.ssSelected)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(anyWrongAnswers, new IntWrapper(1)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentSubtract(roundScore, new IntWrapper(2500)));
             
-            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_POST_PLAY_INCORRECT)));
+            conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAudioManagerPlayCue(ScreenManager.AudioManager, "incorrect_sound"));
 
             conditionPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
