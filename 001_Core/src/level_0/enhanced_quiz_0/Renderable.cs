@@ -314,8 +314,6 @@ namespace Core
                     }
                 }
             }
-
-            color.value = ColorIncludingAlpha(color.value);
         }
 
         protected Color ColorIncludingAlpha(Color colorToUpdate)
