@@ -16,7 +16,7 @@ namespace BrainJump.Tests
     /// The real game, stepped frame by frame: keys reach MonoGame's keyboard state, which
     /// the game's own InputState reads.
     /// </summary>
-    public class GameDriver : Game1
+    internal class GameDriver : Game1
     {
         static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.Static | BindingFlags.NonPublic);
         TimeSpan total = TimeSpan.Zero;
@@ -67,6 +67,70 @@ namespace BrainJump.Tests
                 Press(Microsoft.Xna.Framework.Input.Keys.Down, 1);
             }
             Press(Microsoft.Xna.Framework.Input.Keys.Enter);
+        }
+
+        // Steps frames of ms until the condition holds; false if it never does
+        public bool StepUntil(Func<bool> condition, int maxFrames = 600, int ms = 16)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+                Step(1, ms);
+            }
+            return condition();
+        }
+
+        // Lets game time pass: ms in steps of 100
+        public void Wait(int ms)
+        {
+            Step(ms / 100, 100);
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                {
+                    return (T)f.GetValue(o);
+                }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        // The key that answers with choice i, as SubGameScreen.XboxControlFromIterator orders them
+        public static Keys AnswerKey(int i)
+        {
+            return new[] { Microsoft.Xna.Framework.Input.Keys.A, Microsoft.Xna.Framework.Input.Keys.B, Microsoft.Xna.Framework.Input.Keys.Y, Microsoft.Xna.Framework.Input.Keys.X }[i];
+        }
+
+        public SubGameScreen SubGame
+        {
+            get { return ScreenManager.screens.OfType<SubGameScreen>().FirstOrDefault(); }
+        }
+
+        // From the start screen to the sub-game menu
+        public void OpenSubGameMenu()
+        {
+            Press(Microsoft.Xna.Framework.Input.Keys.Enter);
+            Press(Microsoft.Xna.Framework.Input.Keys.Enter);
+        }
+
+        // Chooses the sub-game that many entries down the sub-game menu and waits for it
+        public SubGameScreen OpenSubGame(int entriesDown)
+        {
+            Choose(entriesDown);
+            StepUntil(() => SubGame != null && SubGame.IsActive);
+            return SubGame;
+        }
+
+        public SaveGameData Stats(SUBGAME_TYPE type)
+        {
+            return ScreenManager.saveGameData[(int)OptionsMenuScreen.currentDifficulty][(int)type];
         }
 
         public BrainJumpGameScreen Top

@@ -123,7 +123,9 @@ namespace Core
                 {
                     newConnectionEstablished = true;
                     GamePadWasConnected[playerIndex] = true;
-
+                }
+                // The answer buttons, from the pad or the keyboard's A, B, X and Y
+                {
                     PlayerIndex _playerIndex;
                     if (IsSelectA((PlayerIndex)playerIndex, out _playerIndex))
                     {

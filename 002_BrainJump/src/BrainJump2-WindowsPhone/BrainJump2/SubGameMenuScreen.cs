@@ -593,6 +593,7 @@ namespace BrainJump
             }                  
 
             ScreenManager.AddScreen(new MainMenuScreen(ScreenManager), playerIndex);
+            ExitScreen();
         }
     }
 }
