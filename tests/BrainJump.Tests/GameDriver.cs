@@ -23,6 +23,12 @@ namespace BrainJump.Tests
 
         public GameDriver(int gameVersion = 0) : base(ResetAudio(gameVersion))
         {
+            // the options a new process starts with
+            OptionsMenuScreen.currentDifficulty = ScreenManager.startDifficulty;
+            OptionsMenuScreen.currentSoundEffects = 1;
+            OptionsMenuScreen.currentMusic = 1;
+            OptionsMenuScreen.currentCurrency = ScreenManager.startCurrency;
+            ScreenManager.AudioManager.canPlaySFX = ScreenManager.AudioManager.canPlayMusic = true;
             RunOneFrame();
         }
 
@@ -146,6 +152,7 @@ namespace BrainJump.Tests
         protected override void Dispose(bool disposing)
         {
             Keys();
+            Microsoft.Xna.Framework.GamerServices.Guide.SetTrialMode(true);
             base.Dispose(disposing);
         }
     }

@@ -543,6 +543,8 @@ namespace BrainJump
                                         OptionsMenuScreen.currentSoundEffects = int.Parse(reader.ReadLine());
                                         OptionsMenuScreen.currentMusic = int.Parse(reader.ReadLine());
                                         OptionsMenuScreen.currentCurrency = (CURRENCY)int.Parse(reader.ReadLine());
+                                        audioManager.canPlaySFX = OptionsMenuScreen.canPlaySFX();
+                                        audioManager.canPlayMusic = OptionsMenuScreen.canPlayMusic();
 
                                         for (int i = 0; i < (int)DIFFICULTY.D_MAX; ++i)
                                         {

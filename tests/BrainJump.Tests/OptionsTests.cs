@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace BrainJump.Tests
+{
+    public class OptionsTests : IDisposable
+    {
+        // Entries: Difficulty, Sound effects, Music, Currency, Reset scores, Back
+        const int Options = 1, Difficulty = 0, SoundEffects = 1, Music = 2, Currency = 3, ResetScores = 4, Back = 5;
+
+        readonly string saveFolder = Path.Combine(Path.GetTempPath(), "brainjump-tests-" + Guid.NewGuid().ToString("N"));
+        readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public OptionsTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", saveFolder);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            if (Directory.Exists(saveFolder))
+            {
+                Directory.Delete(saveFolder, true);
+            }
+        }
+
+        string ScoresFile
+        {
+            get { return Path.Combine(saveFolder, "SavedGames", "BrainJump", "scores.txt"); }
+        }
+
+        static List<BrainJumpMenuEntry> Entries(GameDriver game)
+        {
+            return GameDriver.Field<List<BrainJumpMenuEntry>>(game.Top, "menuEntries");
+        }
+
+        // Chooses an option entry and comes back to the top of the options menu
+        static void ChangeOption(GameDriver game, int entry)
+        {
+            game.Choose(entry);
+            for (int i = 0; i < entry; i++)
+            {
+                game.Press(Keys.Up, 1);
+            }
+        }
+
+        [Fact]
+        public void EachOptionChangesItsValueAndShowsIt()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                game.Press(Keys.Enter);
+                game.Choose(Options);
+                Assert.IsType<OptionsMenuScreen>(game.Top);
+
+                ChangeOption(game, Difficulty);
+                Assert.Equal(DIFFICULTY.D_MEDIUM, OptionsMenuScreen.currentDifficulty);
+                Assert.Equal("Difficulty: Medium", Entries(game)[Difficulty].Text);
+
+                ChangeOption(game, SoundEffects);
+                Assert.False(game.ScreenManager.AudioManager.canPlaySFX);
+                Assert.Null(game.ScreenManager.AudioManager.PlayCue(ScreenManager.correctCueName));
+                Assert.Equal("Sound effects: Off", Entries(game)[SoundEffects].Text);
+
+                Assert.True(game.ScreenManager.AudioManager.MusicIsPlaying());
+                ChangeOption(game, Music);
+                Assert.False(game.ScreenManager.AudioManager.MusicIsPlaying());
+                Assert.Equal("Music: Off", Entries(game)[Music].Text);
+
+                ChangeOption(game, Currency);
+                Assert.Equal(CURRENCY.C_STERLING, OptionsMenuScreen.currentCurrency);
+                Assert.Equal("Currency: Sterling", Entries(game)[Currency].Text);
+
+                game.ScreenManager.saveGameData[1][0].roundsPlayed = 4;
+                ChangeOption(game, ResetScores);
+                Assert.Equal(0, game.ScreenManager.saveGameData[1][0].roundsPlayed);
+
+                game.Choose(Back);
+                Assert.IsType<MainMenuScreen>(game.Top);
+
+                // the next sub-game has 20 rounds on medium
+                game.Press(Keys.Up, 1);
+                game.Choose(0);
+                SubGameScreen arithmetic = game.OpenSubGame(0);
+                Assert.Equal(20, GameDriver.Field<Core.IntWrapper>(arithmetic, "maxRounds").value);
+            }
+        }
+
+        [Fact]
+        public void OutsideTrialScoresAndOptionsAreSavedAndReadBack()
+        {
+            Guide.SetTrialMode(false);
+            using (GameDriver game = new GameDriver())
+            {
+                game.Press(Keys.Enter);
+                game.ScreenManager.saveGameData[2][5].highScore = 77;
+                game.Choose(Options);
+                ChangeOption(game, Difficulty);
+                ChangeOption(game, Music);
+                Assert.True(File.Exists(ScoresFile));
+            }
+
+            Guide.SetTrialMode(false);
+            using (GameDriver game = new GameDriver())
+            {
+                game.Press(Keys.Enter);
+                game.Step(3);
+                Assert.Equal(77, game.ScreenManager.saveGameData[2][5].highScore);
+                Assert.Equal(DIFFICULTY.D_MEDIUM, OptionsMenuScreen.currentDifficulty);
+                Assert.Equal(0, OptionsMenuScreen.currentMusic);
+                Assert.False(game.ScreenManager.AudioManager.canPlayMusic);
+            }
+        }
+
+        [Fact]
+        public void InTrialNothingIsSaved()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                game.Press(Keys.Enter);
+                game.Choose(Options);
+                ChangeOption(game, Difficulty);
+                game.Step(5);
+                Assert.True(game.ScreenManager.timeToSave);
+                Assert.False(File.Exists(ScoresFile));
+            }
+        }
+    }
+}
