@@ -21,8 +21,16 @@ namespace BrainJump.Tests
         static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.Static | BindingFlags.NonPublic);
         TimeSpan total = TimeSpan.Zero;
 
-        public GameDriver(int gameVersion = 0) : base(ResetAudio(gameVersion))
+        static GameDriver()
         {
+            // saves outside trial go to a folder of this run's own
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brainjump-tests-" + Guid.NewGuid().ToString("N")));
+        }
+
+        // trial false: a test's own call switches the GamerServices stand-in to full
+        public GameDriver(int gameVersion = 0, bool trial = true) : base(ResetAudio(gameVersion))
+        {
+            Microsoft.Xna.Framework.GamerServices.Guide.SetTrialMode(trial);
             // the options a new process starts with
             OptionsMenuScreen.currentDifficulty = ScreenManager.startDifficulty;
             OptionsMenuScreen.currentSoundEffects = 1;
