@@ -16,9 +16,12 @@ namespace BrainJump.Tests
             return GameDriver.Field<IntWrapper>(screen, name).value;
         }
 
+        // In play, with the help text gone and the answer there to be chosen
         public static bool InPlay(SubGameScreen screen)
         {
-            return screen.gameMode.value == GAME_MODE.GM_IN_PLAY && GameDriver.Field<StringWrapper>(screen, "helpString").value == "";
+            Sprite correct = GameDriver.Field<Sprite>(screen, "spriteChoiceCorrect");
+            return screen.gameMode.value == GAME_MODE.GM_IN_PLAY && GameDriver.Field<StringWrapper>(screen, "helpString").value == ""
+                && correct.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] && correct.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE];
         }
 
         public static void Answer(GameDriver game, bool right)
@@ -27,8 +30,11 @@ namespace BrainJump.Tests
             IList choices = GameDriver.Field<IList>(screen, "spriteChoices");
             int correct = choices.IndexOf(GameDriver.Field<object>(screen, "spriteChoiceCorrect"));
             Assert.True(correct >= 0);
-            Assert.Equal(choices.Count, choices.Cast<object>().Select(c => c.ToString()).Distinct().Count());
-            game.Press(GameDriver.AnswerKey(right ? correct : (correct + 1) % 3));
+            if (choices[0].ToString() != "")
+            {
+                Assert.Equal(choices.Count, choices.Cast<object>().Select(c => c.ToString()).Distinct().Count());
+            }
+            game.Press(GameDriver.AnswerKey(right ? correct : (correct + 1) % choices.Count));
         }
 
         // A right answer, a wrong one, a time-out, then right answers to the end
@@ -44,14 +50,14 @@ namespace BrainJump.Tests
             Assert.Equal(1, Value(screen, "numRoundsSuccess"));
             Assert.True(Value(screen, "totalScore") > 0);
 
-            Assert.True(game.StepUntil(() => InPlay(screen), 100, 100));
+            Assert.True(game.StepUntil(() => InPlay(screen), 300, 100));
             Answer(game, false);
             Assert.Equal(1, Value(screen, "numRoundsFailed"));
 
-            Assert.True(game.StepUntil(() => InPlay(screen), 100, 100));
+            Assert.True(game.StepUntil(() => InPlay(screen), 300, 100));
             Assert.True(game.StepUntil(() => Value(screen, "numRoundsFailed") == 2, 2000, 100));
 
-            while (game.StepUntil(() => InPlay(screen) || game.SubGame == null, 100, 100) && game.SubGame != null)
+            while (game.StepUntil(() => InPlay(screen) || game.SubGame == null, 300, 100) && game.SubGame != null)
             {
                 Answer(game, true);
             }

@@ -215,6 +215,8 @@ namespace BrainJump
             }
 
             int randomSpot = ScreenManager.Rand.Next(numTypes);
+            spriteChoiceCorrect = spriteChoices[(numTypes + 2 - randomSpot) % numTypes];
+            ScreenManager.ConditionManager.Add(createRoundScoreZeroConditionPackage(spriteChoiceCorrect));
 
             for (int i = 0; i < numTypes; i++)
             {
