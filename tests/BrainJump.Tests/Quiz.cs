@@ -24,6 +24,13 @@ namespace BrainJump.Tests
                 && correct.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] && correct.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE];
         }
 
+        // In play, with the help text gone
+        public static bool InPlayNoChoices(SubGameScreen screen)
+        {
+            return screen.gameMode.value == GAME_MODE.GM_IN_PLAY && GameDriver.Field<StringWrapper>(screen, "helpString").value == ""
+                && GameDriver.Field<IntWrapper>(screen, "acceptDPad").value == 1;
+        }
+
         public static void Answer(GameDriver game, bool right)
         {
             SubGameScreen screen = game.SubGame;

@@ -270,10 +270,10 @@ namespace BrainJump
             if (roundsLeftToPlay.value == 0)
                 return;
 
+            base.OnStartRound();
+
             ConditionPackage cp = createRoundScoreZeroConditionPackage(null);// null because there isn't a scorecount
             ScreenManager.ConditionManager.Add(cp);
-
-            base.OnStartRound();
         }
         public override int RoundOverDelayInMs()
         {

@@ -121,7 +121,8 @@ namespace BrainJump
                     SpriteTypeWrapper gridSprite = getGridSprite(i, j);
                     // if that sprite has been clicked
                     if (gridSprite.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] &&
-                        gridSprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED])
+                        gridSprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED] &&
+                        gridSprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE]) // newly clicked: handled once
                     {
                         // check if sprite corresponds to an element in the grid words
                         int wordIndex = getGridWordIndex(i, j);

@@ -78,7 +78,7 @@ namespace BrainJump
                     numSpriteTypeWrapperNoToStrings.value = 0;
                     foreach (Sprite sprite in ScreenManager.SpriteManager.Sprites())
                     {
-                        if (Sprite.TYPE.ST_TYPE_WRAPPER == sprite.type())
+                        if (spriteChoices.Contains(sprite)) // the tiles, not the pictures under them
                         {
                             ++numSpriteTypeWrapperNoToStrings.value;
 
@@ -117,7 +117,7 @@ namespace BrainJump
 
                             // reveal the appropriate pictures
                             getPictureToReveal(sprites[0].value().value_as_int(), 0).alpha.value = 1f;
-                            getPictureToReveal(sprites[1].value().value_as_int(), 0).alpha.value = 1f;
+                            getPictureToReveal(sprites[1].value().value_as_int(), 1).alpha.value = 1f;
 
                             // unselect the tiles
                             sprites[0].alphaTarget.value = 0;
@@ -350,7 +350,7 @@ namespace BrainJump
 
             foreach (Sprite sprite in ScreenManager.SpriteManager.Sprites())
             {
-                if (Sprite.TYPE.ST_TYPE_WRAPPER == sprite.type())
+                if (spriteChoices.Contains(sprite))
                 {
                     sprite.spriteState.value[1] = true;
                 }

@@ -204,7 +204,7 @@ namespace BrainJump
         {
             for (int i = 0; i < spriteChoices.Count; i++)
             {
-                if (c == spriteChoices[i].value().value_as_char())
+                if (char.ToLower(c) == spriteChoices[i].value().value_as_char())
                 {
                     return spriteChoices[i].spriteState.value[(int)SPRITE_STATE.SS_SELECTED];
                 }
@@ -304,7 +304,7 @@ namespace BrainJump
                 wordChoiceSet = selectWordChoiceSet();
                 wordCorrect.value = wordChoices[wordChoiceSet, wordIndex, 0];
                 wordToFindLength.value = wordCorrect.value.Length;
-                flag = ((wordIndex == previousRoundAnswerIndex) || (wordIndicesSelected.Contains(wordIndex) && wordToFindLength.value >= MAX_WORD_TO_FIND_LENGTH));
+                flag = ((wordIndex == previousRoundAnswerIndex) || (wordIndicesSelected.Contains(wordIndex) || wordToFindLength.value >= MAX_WORD_TO_FIND_LENGTH));
             } while (flag);
 
             // update previous
@@ -340,7 +340,7 @@ namespace BrainJump
                 Core.Helper.SetSpriteStateSelectableAndVisible(spriteChoices[i].spriteState);
 
                 // determine if it a character in the word and update the correct flag
-                bool spriteIsCorrect = -1 == wordCorrect.value.IndexOf(spriteChoices[i].value().value_as_char()) ? false : true;
+                bool spriteIsCorrect = -1 == wordCorrect.value.ToLower().IndexOf(spriteChoices[i].value().value_as_char()) ? false : true;
 
                 spriteChoices[i].colorTarget.value = Color.White;
                 if (spriteIsCorrect)

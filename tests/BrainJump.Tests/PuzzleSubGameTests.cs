@@ -1,0 +1,213 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System;
+using Core;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace BrainJump.Tests
+{
+    // Sub-games played by moving a selection over a grid
+    public class PuzzleSubGameTests
+    {
+        // Moves the selection on a grid of that many columns from where it is to the index, with the arrows
+        static void MoveTo(GameDriver game, SubGameScreen screen, int index, int columns)
+        {
+            IntWrapper selected = GameDriver.Field<IntWrapper>(screen, "selectedEntry");
+            while (selected.value % columns < index % columns) game.Press(Keys.Right, 1);
+            while (selected.value % columns > index % columns) game.Press(Keys.Left, 1);
+            while (selected.value / columns < index / columns) game.Press(Keys.Down, 1);
+            while (selected.value / columns > index / columns) game.Press(Keys.Up, 1);
+            Assert.Equal(index, selected.value);
+        }
+
+        static SubGameScreen Open(GameDriver game, int menuEntry)
+        {
+            game.OpenSubGameMenu();
+            SubGameScreen screen = game.OpenSubGame(menuEntry);
+            Assert.True(game.StepUntil(() => Quiz.InPlayNoChoices(screen), 200, 100));
+            return screen;
+        }
+
+        static void EndsAndReturnsToTheMenu(GameDriver game, SubGameScreen screen, SUBGAME_TYPE type, bool won)
+        {
+            Assert.True(game.StepUntil(() => game.Top is SubGameMenuScreen, 600, 100));
+            Assert.Equal(1, game.Stats(type).roundsPlayed);
+            Assert.Equal(won, Quiz.Value(screen, "numRoundsSuccess") > 0);
+            Assert.Equal(Quiz.Value(screen, "averageScore"), game.Stats(type).lastScore);
+        }
+
+        [Fact]
+        public void MathPictureMatchedPairByPairUncoversThePicture()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 1);
+                var tiles = GameDriver.Field<List<SpriteMathsPicture>>(screen, "spriteChoices");
+                Sprite underlay = GameDriver.Field<Sprite>(screen, "spritePictureUnderlay");
+
+                // a question and an answer that do not match
+                int wrong = tiles[0].value().value_as_int() == 0 ? 17 : 16;
+                MoveTo(game, screen, 0, 4);
+                game.Press(Keys.A);
+                MoveTo(game, screen, wrong, 4);
+                game.Press(Keys.A);
+                Assert.Equal(1, Quiz.Value(screen, "numRoundsFailed"));
+                game.Wait(1100);
+
+                for (int question = 0; question < 16; question++)
+                {
+                    MoveTo(game, screen, question, 4);
+                    game.Press(Keys.A);
+                    MoveTo(game, screen, 16 + tiles[question].value().value_as_int(), 4);
+                    game.Press(Keys.A);
+                    Assert.Equal(2 * (question + 1), GameDriver.Field<IntWrapper>(screen, "numSpriteIntWrappersSelected").value);
+                }
+                Assert.Equal(1f, underlay.alphaTarget.value);
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_MATHS_PICTURE, true);
+            }
+        }
+
+        // The game's Random, but the first word drawn from the 85 of a set is the one at that index
+        class FirstWord : Random
+        {
+            int index;
+            public FirstWord(int _index) { index = _index; }
+            public override int Next(int maxValue)
+            {
+                if (index >= 0 && maxValue == 85) { int i = index; index = -1; return i; }
+                return base.Next(maxValue);
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void HangmanWonByTheWordsLettersLostBySixWrongOnes(bool win)
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                typeof(ScreenManager).GetField("rand", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(game.ScreenManager, new FirstWord(35));
+                SubGameScreen screen = Open(game, 7);
+                string word = GameDriver.Field<StringWrapper>(screen, "wordCorrect").value.ToLower();
+                Assert.Equal("greece", word);   // a capitalised word: its letters are picked from lower-case tiles
+                IEnumerable<char> letters = win ? word.Distinct() : "abcdefghijklmnopqrstuvwxyz".Where(c => !word.Contains(c)).Take(6);
+                foreach (char letter in letters)
+                {
+                    MoveTo(game, screen, letter - 'a', 13);
+                    game.Press(Keys.A);
+                }
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_HANGMAN, win);
+            }
+        }
+
+        [Fact]
+        public void WordsearchWrongLetterCostsOnceEachWordFoundByItsFirstLetter()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 6);
+                IList words = GameDriver.Field<IList>(screen, "gridWords");
+                List<int> starts = words.Cast<object>().Select(w => GameDriver.Field<int>(w, "startX") + 8 * GameDriver.Field<int>(w, "startY")).ToList();
+
+                int notAStart = Enumerable.Range(0, 64).First(i => !starts.Contains(i));
+                MoveTo(game, screen, notAStart, 8);
+                int before = Quiz.Value(screen, "roundScore");
+                game.Press(Keys.A);
+                game.Step(30);
+                Assert.InRange(Quiz.Value(screen, "roundScore"), before - 2500 - 1000, before - 2500);
+
+                foreach (int start in starts)
+                {
+                    MoveTo(game, screen, start, 8);
+                    game.Press(Keys.A);
+                }
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_WORDSEARCH, true);
+            }
+        }
+
+        [Fact]
+        public void SlidingPuzzleShuffledThenSlidBackIsComplete()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                game.OpenSubGameMenu();
+                SubGameScreen screen = game.OpenSubGame(8);
+                IntWrapper blank = GameDriver.Field<IntWrapper>(screen, "selectedEntry");
+                var tiles = GameDriver.Field<List<SpriteSlidingPuzzle>>(screen, "spriteChoices");
+                List<int> path = new List<int> { blank.value };
+                while (!Quiz.InPlayNoChoices(screen))
+                {
+                    game.Step(1, 50);
+                    if (blank.value != path.Last()) path.Add(blank.value);
+                }
+                Assert.True(path.Count > 1);
+                Assert.Contains(tiles, t => t.value().value_as_int() != tiles.IndexOf(t));
+
+                // the arrow moves the tile beside the blank into it: Right moves the blank left
+                for (int k = path.Count - 1; k > 0; k--)
+                {
+                    int step = path[k - 1] - path[k];
+                    game.Press(step == -1 ? Keys.Right : step == 1 ? Keys.Left : step < 0 ? Keys.Down : Keys.Up, 1);
+                    Assert.Equal(path[k - 1], blank.value);
+                    game.StepUntil(() => !tiles.Any(t => t.IsMoving()));
+                }
+                Assert.All(tiles, t => Assert.Equal(tiles.IndexOf(t), t.value().value_as_int()));
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_SLIDING_PUZZLE, true);
+            }
+        }
+
+        [Fact]
+        public void MatchingPairsEachPairUncoversItsTwoPictures()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 10);
+                var tiles = GameDriver.Field<List<Sprite>>(screen, "spriteChoices");
+                var pictures = GameDriver.Field<List<Sprite>>(screen, "spritePictures");
+                Func<int, int> value = i => tiles[i].value().value_as_int();
+
+                int other = Enumerable.Range(1, tiles.Count - 1).First(i => value(i) != value(0));
+                MoveTo(game, screen, 0, 6);
+                game.Press(Keys.A);
+                MoveTo(game, screen, other, 6);
+                game.Press(Keys.A);
+                Assert.Equal(1, Quiz.Value(screen, "anyWrongAnswers"));
+                game.Wait(2100);
+
+                foreach (var pair in Enumerable.Range(0, tiles.Count).GroupBy(value))
+                {
+                    foreach (int tile in pair)
+                    {
+                        MoveTo(game, screen, tile, 6);
+                        game.Press(Keys.A);
+                    }
+                    Assert.All(pictures.Where(p => p.value().value_as_int() == pair.Key), p => Assert.Equal(1f, p.alpha.value));
+                }
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_MATCHING_PAIRS, true);
+            }
+        }
+
+        [Theory]
+        [InlineData(0, 1, SUBGAME_TYPE.ST_MATHS_PICTURE)]
+        [InlineData(0, 6, SUBGAME_TYPE.ST_WORDSEARCH)]
+        [InlineData(0, 8, SUBGAME_TYPE.ST_SLIDING_PUZZLE)]
+        [InlineData(0, 10, SUBGAME_TYPE.ST_MATCHING_PAIRS)]
+        public void OnHardTheTimeRunsOutAndTheSubGameIsLost(int version, int menuEntry, SUBGAME_TYPE type)
+        {
+            using (GameDriver game = new GameDriver(version))
+            {
+                OptionsMenuScreen.currentDifficulty = DIFFICULTY.D_HARD;
+                game.OpenSubGameMenu();
+                SubGameScreen screen = game.OpenSubGame(menuEntry);
+                Assert.True(game.StepUntil(() => Quiz.InPlayNoChoices(screen), 200, 100));
+                Assert.True(game.StepUntil(() => game.Top is SubGameMenuScreen, 400, 900));
+                Assert.Equal(1, game.Stats(type).roundsPlayed);
+                Assert.Equal(0, game.Stats(type).lastScore);
+                Assert.Equal(0, Quiz.Value(screen, "numRoundsSuccess"));
+            }
+        }
+    }
+}
