@@ -195,6 +195,8 @@ namespace BrainJump.Tests
         [InlineData(0, 6, SUBGAME_TYPE.ST_WORDSEARCH)]
         [InlineData(0, 8, SUBGAME_TYPE.ST_SLIDING_PUZZLE)]
         [InlineData(0, 10, SUBGAME_TYPE.ST_MATCHING_PAIRS)]
+        [InlineData(1, 1, SUBGAME_TYPE.ST_SUDOKU)]
+        [InlineData(1, 2, SUBGAME_TYPE.ST_ANAGRAM)]
         public void OnHardTheTimeRunsOutAndTheSubGameIsLost(int version, int menuEntry, SUBGAME_TYPE type)
         {
             using (GameDriver game = new GameDriver(version))
@@ -203,10 +205,82 @@ namespace BrainJump.Tests
                 game.OpenSubGameMenu();
                 SubGameScreen screen = game.OpenSubGame(menuEntry);
                 Assert.True(game.StepUntil(() => Quiz.InPlayNoChoices(screen), 200, 100));
-                Assert.True(game.StepUntil(() => game.Top is SubGameMenuScreen, 400, 900));
+                Assert.True(game.StepUntil(() => game.Top is SubGameMenuScreen, 1500, 900));
                 Assert.Equal(1, game.Stats(type).roundsPlayed);
                 Assert.Equal(0, game.Stats(type).lastScore);
                 Assert.Equal(0, Quiz.Value(screen, "numRoundsSuccess"));
+            }
+        }
+
+        [Fact]
+        public void SudokuGridIsValidAndFillingItInWins()
+        {
+            using (GameDriver game = new GameDriver(1))
+            {
+                SubGameScreen screen = Open(game, 1);
+                int[,] solution = GameDriver.Field<int[,]>(screen, "_numberSet");
+                for (int i = 0; i < 9; i++)
+                {
+                    Assert.Equal(Enumerable.Range(1, 9), Enumerable.Range(0, 9).Select(j => solution[i, j]).OrderBy(v => v));
+                    Assert.Equal(Enumerable.Range(1, 9), Enumerable.Range(0, 9).Select(j => solution[j, i]).OrderBy(v => v));
+                    Assert.Equal(Enumerable.Range(1, 9), Enumerable.Range(0, 9).Select(j => solution[i / 3 * 3 + j / 3, i % 3 * 3 + j % 3]).OrderBy(v => v));
+                }
+
+                var cells = GameDriver.Field<List<SpriteTypeWrapper>>(screen, "spriteChoices");
+                List<int> open = Enumerable.Range(0, 81).Where(i => cells[i].value().value_as_int() != solution[i % 9, i / 9]).ToList();
+                Assert.NotEmpty(open);
+                foreach (int cell in open)
+                {
+                    Assert.Equal(0, Quiz.Value(screen, "numRoundsSuccess"));
+                    MoveTo(game, screen, cell, 9);
+                    while (cells[cell].value().value_as_int() != solution[cell % 9, cell / 9])
+                    {
+                        game.Press(Keys.A, 1);
+                    }
+                }
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_SUDOKU, true);
+            }
+        }
+
+        [Fact]
+        public void AnagramLettersChosenInOrderSolveEachWord()
+        {
+            using (GameDriver game = new GameDriver(1))
+            {
+                SubGameScreen screen = Open(game, 2);
+                for (int round = 1; round <= 10; round++)
+                {
+                    Assert.True(game.StepUntil(() => Quiz.InPlayNoChoices(screen), 300, 100));
+                    string word = GameDriver.Field<string>(screen, "wordCorrect");
+                    var tiles = GameDriver.Field<List<SpriteTypeWrapper>>(screen, "spriteChoices");
+                    string scrambled = new string(tiles.Select(t => t.value().value_as_char()).ToArray());
+                    Assert.NotEqual(word, scrambled);
+                    Assert.Equal(word.OrderBy(c => c), scrambled.OrderBy(c => c));
+
+                    if (round == 2)
+                    {
+                        game.Wait(50100);   // easy: 50 s, then the round is lost
+                        Assert.Equal(1, Quiz.Value(screen, "numRoundsFailed"));
+                        continue;
+                    }
+                    if (round == 1)
+                    {
+                        int wrong = tiles.FindIndex(t => t.value().value_as_char() != word[0]);
+                        MoveTo(game, screen, wrong, tiles.Count);
+                        int before = Quiz.Value(screen, "roundScore");
+                        game.Press(Keys.A);
+                        Assert.True(Quiz.Value(screen, "roundScore") <= before - 3000);
+                        game.Wait(1100);
+                    }
+                    foreach (char letter in word)
+                    {
+                        int tile = tiles.FindIndex(t => t.value().value_as_char() == letter && t.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE]);
+                        MoveTo(game, screen, tile, tiles.Count);
+                        game.Press(Keys.A, 1);
+                    }
+                }
+                Assert.Equal(9, Quiz.Value(screen, "numRoundsSuccess"));
+                EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_ANAGRAM, true);
             }
         }
     }

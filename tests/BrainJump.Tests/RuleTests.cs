@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Core;
+using Microsoft.Xna.Framework.Graphics;
+using Xunit;
+
+namespace BrainJump.Tests
+{
+    // The answers the sub-games score against, read from the question each one shows
+    public class RuleTests
+    {
+        static SubGameScreen Open(GameDriver game, int menuEntry)
+        {
+            game.OpenSubGameMenu();
+            return game.OpenSubGame(menuEntry);
+        }
+
+        static string Correct(SubGameScreen screen)
+        {
+            return GameDriver.Field<Sprite>(screen, "spriteChoiceCorrect").ToString();
+        }
+
+        static int Apply(int a, string op, int b)
+        {
+            switch (op)
+            {
+                case "+": return a + b;
+                case "-": return a - b;
+                case "x": return a * b;
+                default: return b != 0 && a % b == 0 ? a / b : int.MinValue;
+            }
+        }
+
+        [Fact]
+        public void ArithmeticTheRightChoiceIsTheProblemsAnswer()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 0);
+                string[] q = GameDriver.Field<StringWrapper>(screen, "questionString").value.Split(' ');   // "a op b = ?"
+                Assert.Equal(Apply(int.Parse(q[0]), q[1], int.Parse(q[2])).ToString(), Correct(screen));
+            }
+        }
+
+        [Fact]
+        public void SequencesTheRightChoiceIsTheNextNumber()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 2);
+                int[] q = GameDriver.Field<string>(screen, "questionString").Replace(" = ?", "").Split(", ").Select(int.Parse).ToArray();
+                Assert.Equal((2 * q[1] - q[0]).ToString(), Correct(screen));
+            }
+        }
+
+        [Fact]
+        public void MissingSymbolExactlyOneOperatorFitsAndItIsTheRightChoice()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = Open(game, 3);
+                string[] q = GameDriver.Field<string>(screen, "questionString").Split(' ');   // "a ? b = c"
+                int a = int.Parse(q[0]), b = int.Parse(q[2]), c = int.Parse(q[4]);
+                List<string> fits = new[] { "+", "-", "x", "/" }.Where(op => Apply(a, op, b) == c).ToList();
+                Assert.Equal(new[] { Correct(screen) }, fits);
+            }
+        }
+
+        [Theory]
+        [InlineData(CURRENCY.C_STERLING, DIFFICULTY.D_EASY, "denominations/uk_")]
+        [InlineData(CURRENCY.C_EURO, DIFFICULTY.D_HARD, "denominations/eu_")]
+        public void MoneyCoinsOfTheCurrencyAddUpToTheRightChoice(CURRENCY currency, DIFFICULTY difficulty, string coins)
+        {
+            using (GameDriver game = new GameDriver(1))
+            {
+                OptionsMenuScreen.currentCurrency = currency;
+                OptionsMenuScreen.currentDifficulty = difficulty;
+                SubGameScreen screen = Open(game, 0);
+                var shown = GameDriver.Field<List<SpriteStatic>>(screen, "spriteDenominations");
+                var denominations = GameDriver.Field<System.Collections.IList>(screen, "denominations").Cast<object>()
+                    .ToDictionary(d => GameDriver.Field<string>(d, "textureName"), d => GameDriver.Field<int>(d, "val"));
+                List<string> names = shown.Select(s => GameDriver.Field<Texture2D>(s, "texture").Name).ToList();
+                Assert.NotEmpty(names);
+                Assert.All(names, n => Assert.StartsWith(coins, n));
+                int total = names.Sum(n => denominations[n]);
+                int expected = difficulty == DIFFICULTY.D_HARD ? 2000 - total : total;
+                Assert.Equal(expected / 100.0f, float.Parse(Correct(screen).Trim(), CultureInfo.CurrentCulture), 2);
+            }
+        }
+    }
+}
