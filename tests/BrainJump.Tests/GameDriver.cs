@@ -23,8 +23,15 @@ namespace BrainJump.Tests
 
         static GameDriver()
         {
-            // saves outside trial go to a folder of this run's own
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brainjump-tests-" + Guid.NewGuid().ToString("N")));
+            NewSaveFolder();
+        }
+
+        // Saves outside trial go to a new folder of their own (the stand-in's per-user folder); returns it
+        public static string NewSaveFolder()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brainjump-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+            return folder;
         }
 
         // trial false: a test's own call switches the GamerServices stand-in to full
@@ -41,7 +48,7 @@ namespace BrainJump.Tests
         }
 
         // MonoGame shuts OpenAL down when a game is disposed, and starts it only once a process
-        static int ResetAudio(int gameVersion)
+        internal static int ResetAudio(int gameVersion)
         {
             typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
             SoundEffect.Initialize();

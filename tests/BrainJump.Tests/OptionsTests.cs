@@ -12,17 +12,10 @@ namespace BrainJump.Tests
         // Entries: Difficulty, Sound effects, Music, Currency, Reset scores, Back
         const int Options = 1, Difficulty = 0, SoundEffects = 1, Music = 2, Currency = 3, ResetScores = 4, Back = 5;
 
-        readonly string saveFolder = Path.Combine(Path.GetTempPath(), "brainjump-tests-" + Guid.NewGuid().ToString("N"));
-        readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-
-        public OptionsTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", saveFolder);
-        }
+        readonly string saveFolder = GameDriver.NewSaveFolder();
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
             if (Directory.Exists(saveFolder))
             {
                 Directory.Delete(saveFolder, true);
@@ -94,8 +87,7 @@ namespace BrainJump.Tests
         [Fact]
         public void OutsideTrialScoresAndOptionsAreSavedAndReadBack()
         {
-            Guide.SetTrialMode(false);
-            using (GameDriver game = new GameDriver())
+            using (GameDriver game = new GameDriver(0, false))
             {
                 game.Press(Keys.Enter);
                 game.ScreenManager.saveGameData[2][5].highScore = 77;
@@ -105,8 +97,7 @@ namespace BrainJump.Tests
                 Assert.True(File.Exists(ScoresFile));
             }
 
-            Guide.SetTrialMode(false);
-            using (GameDriver game = new GameDriver())
+            using (GameDriver game = new GameDriver(0, false))
             {
                 game.Press(Keys.Enter);
                 game.Step(3);

@@ -64,8 +64,9 @@ namespace BrainJump.Tests
             Assert.True(game.StepUntil(() => InPlay(screen), 300, 100));
             Assert.True(game.StepUntil(() => Value(screen, "numRoundsFailed") == 2, 2000, 100));
 
-            while (game.StepUntil(() => InPlay(screen) || game.SubGame == null, 300, 100) && game.SubGame != null)
+            for (int round = 4; round <= Value(screen, "maxRounds"); round++)
             {
+                Assert.True(game.StepUntil(() => InPlay(screen), 300, 100));
                 Answer(game, true);
             }
             Assert.Equal(Value(screen, "maxRounds") - 2, Value(screen, "numRoundsSuccess"));

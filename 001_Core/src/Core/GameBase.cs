@@ -235,7 +235,7 @@ namespace Core
         protected virtual void LoadFonts()
         {
             string[] fonts = {
-              "fonts/SpriteFontGameSmall", ""
+              "fonts/SpriteFontGameSmall", "fonts/SpriteFontFrontEndSmall", ""
             };
             for(int i=0; fonts[i]!="";i++)
             {

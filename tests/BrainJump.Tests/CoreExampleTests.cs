@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Core;
+using Core.Component;
+using CoreExample;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace BrainJump.Tests
+{
+    // Core's GameBase side, through the example that derives from it
+    public class CoreExampleTests
+    {
+        class ExampleDriver : ExampleGame
+        {
+            System.TimeSpan total = System.TimeSpan.Zero;
+
+            public ExampleDriver()
+            {
+                GameDriver.ResetAudio(0);
+                RunOneFrame();
+            }
+
+            public void Step(int frames = 1, int ms = 16)
+            {
+                for (int i = 0; i < frames; i++)
+                {
+                    total += System.TimeSpan.FromMilliseconds(ms);
+                    GameTime gameTime = new GameTime(total, System.TimeSpan.FromMilliseconds(ms));
+                    Update(gameTime);
+                    Draw(gameTime);
+                }
+            }
+
+            public void Press(Keys key)
+            {
+                GameDriver.Keys(key);
+                Step();
+                GameDriver.Keys();
+                Step(3);
+            }
+
+            public GameScreen Top { get { return screens.LastOrDefault(); } }
+
+            public ExampleMenuScreen Menu { get { return (ExampleMenuScreen)screens[0]; } }
+        }
+
+        [Fact]
+        public void MenuOpensAMessageBoxEnterAcceptsEscapeCancelsEscapeOnTheMenuExits()
+        {
+            using (ExampleDriver game = new ExampleDriver())
+            {
+                Assert.IsType<ExampleMenuScreen>(game.Top);
+                game.Press(Keys.Enter);
+                Assert.IsType<MessageBoxScreen>(game.Top);
+                game.Press(Keys.Enter);
+                Assert.IsType<ExampleMenuScreen>(game.Top);
+                Assert.Equal("Accepted", game.Menu.answer);
+
+                game.Press(Keys.Enter);
+                game.Press(Keys.Escape);
+                Assert.IsType<ExampleMenuScreen>(game.Top);
+                Assert.Equal("Cancelled", game.Menu.answer);
+
+                game.Press(Keys.Escape);
+                Assert.True((bool)typeof(Game).GetField("_shouldExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game));
+            }
+        }
+
+        [Fact]
+        public void EntityMovesToItsDestinationEasedAndStopsThereWhileItFlashes()
+        {
+            using (ExampleDriver game = new ExampleDriver())
+            {
+                game.Press(Keys.Down);
+                game.Press(Keys.Enter);
+                var entities = (Dictionary<string, Entity>)typeof(EntityComponentManager)
+                    .GetField("entityContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game.EntityComponentManager);
+                Entity entity = Assert.Single(entities.Values);
+                Assert.InRange(entity.position().X, 100f, 110f);
+
+                List<float> xs = new List<float>(), alphas = new List<float>();
+                for (int i = 0; i < 20; i++)
+                {
+                    game.Step(1, 100);
+                    xs.Add(entity.position().X);
+                    alphas.Add(entity.VariantComponent.Get("alpha").GetFloat());
+                }
+                // eased: slow at the start, fastest halfway, never back
+                Assert.True(xs[1] - xs[0] < xs[10] - xs[9]);
+                Assert.True(xs.Zip(xs.Skip(1), (a, b) => b >= a).All(up => up));
+                // flashing: the alpha goes down and back up, and again
+                Assert.True(alphas.Min() < 0.2f && alphas.Max() > 0.8f);
+
+                game.Step(10, 100);   // arrived, and stays: the move stops rather than bounces
+                Assert.Equal(new Vector2(1100, 400), entity.position());
+                game.Step(10, 100);
+                Assert.Equal(new Vector2(1100, 400), entity.position());
+            }
+        }
+    }
+}
