@@ -30,7 +30,11 @@ namespace BrainJump.Tests
                     total += System.TimeSpan.FromMilliseconds(ms);
                     GameTime gameTime = new GameTime(total, System.TimeSpan.FromMilliseconds(ms));
                     Update(gameTime);
-                    Draw(gameTime);
+                    if (BeginDraw())
+                    {
+                        Draw(gameTime);
+                        EndDraw();
+                    }
                 }
             }
 
@@ -40,6 +44,12 @@ namespace BrainJump.Tests
                 Step();
                 GameDriver.Keys();
                 Step(3);
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                GameDriver.KeepAudio();
+                base.Dispose(disposing);
             }
 
             public GameScreen Top { get { return screens.LastOrDefault(); } }

@@ -8,7 +8,8 @@ using Microsoft.Xna.Framework.Input;
 using Xunit;
 using BrainJump;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// One game at a time, all on one thread: SDL and OpenGL belong to the thread that made them
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace BrainJump.Tests
 {
@@ -47,10 +48,8 @@ namespace BrainJump.Tests
             RunOneFrame();
         }
 
-        // MonoGame shuts OpenAL down when a game is disposed, and starts it only once a process
         internal static int ResetAudio(int gameVersion)
         {
-            typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
             SoundEffect.Initialize();
             return gameVersion;
         }
@@ -67,7 +66,11 @@ namespace BrainJump.Tests
                 total += TimeSpan.FromMilliseconds(ms);
                 GameTime gameTime = new GameTime(total, TimeSpan.FromMilliseconds(ms));
                 Update(gameTime);
-                Draw(gameTime);
+                if (BeginDraw())
+                {
+                    Draw(gameTime);
+                    EndDraw();   // presents the frame, as the game's own loop does
+                }
             }
         }
 
@@ -168,7 +171,18 @@ namespace BrainJump.Tests
         {
             Keys();
             Microsoft.Xna.Framework.GamerServices.Guide.SetTrialMode(true);
+            KeepAudio();
+            Content.Unload();
             base.Dispose(disposing);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        // OpenAL stays up for the whole test run: cues of a finished game are finalized later,
+        // and must not find it shut down
+        internal static void KeepAudio()
+        {
+            typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
         }
     }
 }
