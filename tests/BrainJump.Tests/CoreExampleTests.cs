@@ -19,7 +19,7 @@ namespace BrainJump.Tests
 
             public ExampleDriver()
             {
-                GameDriver.ResetAudio(0);
+                GameDriver.StartAudio(0);
                 RunOneFrame();
             }
 

@@ -36,7 +36,7 @@ namespace BrainJump.Tests
         }
 
         // trial false: a test's own call switches the GamerServices stand-in to full
-        public GameDriver(int gameVersion = 0, bool trial = true) : base(ResetAudio(gameVersion))
+        public GameDriver(int gameVersion = 0, bool trial = true) : base(StartAudio(gameVersion))
         {
             Microsoft.Xna.Framework.GamerServices.Guide.SetTrialMode(trial);
             // the options a new process starts with
@@ -48,7 +48,8 @@ namespace BrainJump.Tests
             RunOneFrame();
         }
 
-        internal static int ResetAudio(int gameVersion)
+        // OpenAL for the game about to be made (it stays up between games: see KeepAudio)
+        internal static int StartAudio(int gameVersion)
         {
             SoundEffect.Initialize();
             return gameVersion;
