@@ -110,30 +110,37 @@ namespace BrainJump.Tests
             }
         }
 
+        // Sudoku has one round: Quit on it must record nothing, in full mode neither in the stats nor in the file
         [Fact]
-        public void EscapePausesGameTimeResumeReturnsQuitEndsTheSubGame()
+        public void EscapePausesGameTimeResumeReturnsQuitEndsTheSubGameUnrecorded()
         {
-            using (GameDriver game = new GameDriver())
+            string saveFolder = GameDriver.NewSaveFolder();
+            using (GameDriver game = new GameDriver(1, false))
             {
                 game.OpenSubGameMenu();
-                SubGameScreen arithmetic = game.OpenSubGame(0);
-                game.Wait(10100);
+                SubGameScreen sudoku = game.OpenSubGame(1);
+                Assert.IsType<SubGameScreenMathSudoku>(sudoku);
+                game.Wait(1000);
 
                 game.Press(Keys.Escape);
                 Assert.IsType<PauseMenuScreen>(game.Top);
-                int timeLeft = Score(arithmetic, "roundScore");
+                int timeLeft = Score(sudoku, "roundScore");
                 game.Wait(2000);
-                Assert.Equal(timeLeft, Score(arithmetic, "roundScore"));
+                Assert.Equal(timeLeft, Score(sudoku, "roundScore"));
 
                 game.Press(Keys.Enter);   // Resume
-                Assert.Same(arithmetic, game.Top);
+                Assert.Same(sudoku, game.Top);
                 game.Wait(1000);
-                Assert.True(Score(arithmetic, "roundScore") < timeLeft);
+                Assert.True(Score(sudoku, "roundScore") < timeLeft);
 
                 game.Press(Keys.Escape);
                 game.Choose(1);           // Quit
                 Assert.True(game.StepUntil(() => game.Top is SubGameMenuScreen && game.SubGame == null, 600, 100));
-                Assert.Equal(0, game.Stats(SUBGAME_TYPE.ST_ARITHMETIC).roundsPlayed);
+                SaveGameData stats = game.Stats(SUBGAME_TYPE.ST_SUDOKU);
+                Assert.Equal(0, stats.roundsPlayed);
+                Assert.Equal(0, stats.gamesNoWrongAnswers);
+                game.Step(5);
+                Assert.False(System.IO.File.Exists(System.IO.Path.Combine(saveFolder, "SavedGames", "BrainJump", "scores.txt")));
             }
         }
     }

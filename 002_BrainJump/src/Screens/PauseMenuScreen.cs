@@ -24,11 +24,12 @@ namespace BrainJump
             MenuEntries.Add(quitMenuEntry);
         }
 
-        // As the sub-game's own "Delay until exit screen" package does
+        // As the sub-game's own "Delay until exit screen" package does, but without GM_END_SUBGAME,
+        // which would record an unfinished last round as a game played
         void QuitMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
+            ScreenManager.SpritesFadeOutAndRemove();
             ScreenManager.endSubGame.value = 1;
-            subGameScreen.gameModeNew.value = GAME_MODE.GM_END_SUBGAME;
         }
 
         public override bool UpdateGameTime()
