@@ -5,6 +5,7 @@ using Core;
 using Core.Component;
 using CoreExample;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -57,6 +58,37 @@ namespace BrainJump.Tests
             public ExampleMenuScreen Menu { get { return (ExampleMenuScreen)screens[0]; } }
         }
 
+        class UpdateCounter : GameComponent
+        {
+            public int updates;
+            public UpdateCounter(Game game) : base(game) { }
+            public override void Update(GameTime gameTime) { updates++; }
+        }
+
+        // A menu entry that remembers whether it was drawn, and drawn as the selection
+        class ShownEntry : MenuEntry
+        {
+            public bool shown, shownSelected;
+            public ShownEntry(string text) : base(text) { }
+            public override void Draw(SpriteBatch spriteBatch, SpriteFont font, Vector2 position, bool isSelected, float scaleFactor, Color color)
+            {
+                shown = true;
+                shownSelected = isSelected && color == Color.Red;
+                base.Draw(spriteBatch, font, position, isSelected, scaleFactor, color);
+            }
+        }
+
+        class TwoRowMenu : MenuScreen
+        {
+            public readonly ShownEntry[] entries = { new ShownEntry("One"), new ShownEntry("Two"), new ShownEntry("Three") };
+
+            public TwoRowMenu(GameBase gameBase) : base(gameBase, gameBase.FontManager.Get("fonts/SpriteFontGameSmall"))
+            {
+                maxEntriesToShow = 2;
+                menuEntries.AddRange(entries);
+            }
+        }
+
         [Fact]
         public void MenuOpensAMessageBoxEnterAcceptsEscapeCancelsEscapeOnTheMenuExits()
         {
@@ -76,6 +108,27 @@ namespace BrainJump.Tests
 
                 game.Press(Keys.Escape);
                 Assert.True((bool)typeof(Game).GetField("_shouldExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game));
+            }
+        }
+
+        [Fact]
+        public void GameComponentsAreUpdatedAndAMenuLongerThanItsRowsScrollsToTheSelection()
+        {
+            using (ExampleDriver game = new ExampleDriver())
+            {
+                UpdateCounter counter = new UpdateCounter(game);
+                game.Components.Add(counter);
+                game.Step(3);
+                Assert.Equal(3, counter.updates);
+
+                TwoRowMenu menu = new TwoRowMenu(game);
+                game.AddScreen(menu, null);
+                game.Press(Keys.Down);
+                game.Press(Keys.Down);
+                foreach (ShownEntry entry in menu.entries) entry.shown = entry.shownSelected = false;
+                game.Step();
+                Assert.Equal(new[] { false, true, true }, menu.entries.Select(e => e.shown));
+                Assert.Equal(new[] { false, false, true }, menu.entries.Select(e => e.shownSelected));
             }
         }
 
@@ -109,6 +162,24 @@ namespace BrainJump.Tests
                 game.Step(10, 100);
                 Assert.Equal(new Vector2(1100, 400), entity.position());
             }
+        }
+
+        // A line move given a new destination on its way heads straight there; Clear empties the entity
+        [Fact]
+        public void EntityLineMoveTurnsToANewDestinationAndClearLeavesNothing()
+        {
+            Entity entity = EntityHelper.EntityCreateSprite((Texture2D)null, Vector2.Zero);
+            EntityHelper.EntityMoveToLine(entity, 100, new Vector2(0, 100));
+            entity.Update(new GameTime(System.TimeSpan.Zero, System.TimeSpan.FromSeconds(0.5)));
+            Assert.Equal(new Vector2(0, 50), entity.position());
+            entity.SpatialTranslation2DMoveBaseComponent.SetDestination(new Vector2(50, 50));
+            entity.Update(new GameTime(System.TimeSpan.Zero, System.TimeSpan.FromSeconds(0.25)));
+            Assert.Equal(25f, entity.position().X, 3);
+            Assert.Equal(50f, entity.position().Y, 3);
+
+            entity.Clear();
+            Assert.False(entity.isMoving());
+            Assert.Null(entity.VariantComponent);
         }
     }
 }

@@ -55,6 +55,14 @@ namespace BrainJump.Tests
                 Assert.Equal(DIFFICULTY.D_MEDIUM, OptionsMenuScreen.currentDifficulty);
                 Assert.Equal("Difficulty: Medium", Entries(game)[Difficulty].Text);
 
+                // a sound effect that plays is told as playing, until it is stopped
+                Core.AudioManager audio = game.ScreenManager.AudioManager;
+                audio.PlayCue(ScreenManager.correctCueName);
+                Assert.True(audio.IsPlaying(ScreenManager.correctCueName));
+                audio.Stop(ScreenManager.correctCueName);
+                game.Step();
+                Assert.False(audio.IsPlaying(ScreenManager.correctCueName));
+
                 ChangeOption(game, SoundEffects);
                 Assert.False(game.ScreenManager.AudioManager.canPlaySFX);
                 Assert.Null(game.ScreenManager.AudioManager.PlayCue(ScreenManager.correctCueName));

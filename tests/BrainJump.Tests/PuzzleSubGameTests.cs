@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using Core;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -157,6 +158,23 @@ namespace BrainJump.Tests
                 Assert.All(tiles, t => Assert.Equal(tiles.IndexOf(t), t.value().value_as_int()));
                 EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_SLIDING_PUZZLE, true);
             }
+        }
+
+        // A sprite moved by gravity keeps its X and falls faster each frame
+        [Fact]
+        public void SpriteUnderGravityFallsStraightDownFasterEachFrame()
+        {
+            Renderable sprite = new Renderable(new SpriteCreation(new Vector2(100, 0), Helper.NewSpriteStateVisible(), null, null, Color.White));
+            sprite.SetMovement(new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RT_MOVE_GRAVITY, new Vector2(100, 500), 0f, 1f, 0f));
+            GameModelTime time = new GameModelTime { ElapsedGameTimeInMilliseconds = 2 };
+            List<float> ys = new List<float> { 0f };
+            for (int i = 0; i < 2; i++)
+            {
+                sprite.Update(time);
+                Assert.Equal(100f, sprite.position.X);
+                ys.Add(sprite.position.Y);
+            }
+            Assert.True(ys[1] > ys[0] && ys[2] - ys[1] > ys[1] - ys[0]);
         }
 
         [Fact]

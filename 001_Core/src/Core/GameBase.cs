@@ -180,7 +180,8 @@ namespace Core
             if (null != bloom)
             {
             }
-            
+
+            base.Update(gameTime);
         }
 
         protected override void Draw(GameTime gameTime)

@@ -153,12 +153,12 @@ namespace Core
         public override void Draw(SpriteBatch spriteBatch)
         {
             Vector2 menuStart = new Vector2(menuStartX, menuStartY);
-            int start = selection > maxEntriesToShow ? selection : 0;
+            int start = selection >= maxEntriesToShow ? selection - maxEntriesToShow + 1 : 0;
             for (int i = 0; (start + i < menuEntries.Count) && (i < maxEntriesToShow); i++) 
             {
                 MenuEntry menuEntry = menuEntries[start + i];
-                menuEntry.Draw(spriteBatch, menuScreenFont, menuStart, i == selection, 1f,
-                    menuEntry.IsSelectable ? (i == selection ? colorSelected : colorUnselected) : colorDisabled);
+                menuEntry.Draw(spriteBatch, menuScreenFont, menuStart, start + i == selection, 1f,
+                    menuEntry.IsSelectable ? (start + i == selection ? colorSelected : colorUnselected) : colorDisabled);
                 menuStart.Y += menuScreenFont.LineSpacing;
             }
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
@@ -12,6 +13,7 @@ namespace Core
         private SoundBank soundBankSFX;
         private SoundBank soundBankMusic;
         private Cue musicCue = null;
+        private Dictionary<string, Cue> cuesPlayed = new Dictionary<string, Cue>();
 
         public static Cue cueEmpty = null;
 
@@ -48,6 +50,7 @@ namespace Core
             {
                 Cue cue = soundBankSFX.GetCue(cue_name);
                 cue.Play();
+                cuesPlayed[cue_name] = cue;
                 return cue;
             }
             else
@@ -79,13 +82,15 @@ namespace Core
 
         public bool IsPlaying(string cue_name)
         {
-            Cue cue = soundBankSFX.GetCue(cue_name);
+            Cue cue;
+            cuesPlayed.TryGetValue(cue_name, out cue);
             return null != cue ? (cue.IsPlaying) : false;
         }
 
         public void Stop(string cue_name)
         {
-            Cue cue = soundBankSFX.GetCue(cue_name);
+            Cue cue;
+            cuesPlayed.TryGetValue(cue_name, out cue);
             if (cue != null)
             {
                 cue.Stop(AudioStopOptions.AsAuthored);

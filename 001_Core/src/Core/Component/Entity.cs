@@ -99,6 +99,9 @@ namespace Core
             public void Clear()
             {
                 components.Clear();
+                animatedTexture2DComponent = null;
+                spatialTranslation2DMoveBaseComponent = null;
+                variantComponent = null;
             }
 
             public bool isMoving()

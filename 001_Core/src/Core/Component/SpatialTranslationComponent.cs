@@ -162,6 +162,10 @@ namespace Core
             public override void SetDestination(Vector2 dest)
             {
                 destination = dest;
+                direction = destination - spatialParams.position.GetVector2();
+                distanceTravelledMax = direction.Length();
+                direction.Normalize();
+                distanceTravelled = 0f;
             }
 
             public override void SetDirection(Vector2 dir)

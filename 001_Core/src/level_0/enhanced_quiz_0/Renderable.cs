@@ -245,7 +245,7 @@ namespace Core
             return _position;
         }
 
-        float UpdateGravity(float pos, float pos_change, GameModelTime gameModelTime)
+        float UpdateGravity(float pos, ref float pos_change, GameModelTime gameModelTime)
         {
             pos_change += 0.2f * gameModelTime.ElapsedGameTimeInMilliseconds;
 
@@ -270,8 +270,8 @@ namespace Core
                     position = new Vector2(UpdatePositionMoveSimple(position.X, spriteMovement.position.X, gameModelTime), UpdatePositionMoveSimple(position.Y, spriteMovement.position.Y, gameModelTime));
                     break;
                 case RENDERABLE_MOVEMENT_TYPE.RT_MOVE_GRAVITY:
-                    float yPos = UpdateGravity(position.Y, spriteMovement.position.Y, gameModelTime);
-                    position = new Vector2(position.X * gameModelTime.ElapsedGameTimeInMilliseconds, yPos);
+                    float yPos = UpdateGravity(position.Y, ref spriteMovement.velocity, gameModelTime);
+                    position = new Vector2(position.X, yPos);
                     break;
                 default:
                     return;
