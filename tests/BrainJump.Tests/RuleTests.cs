@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using Core;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -86,6 +88,31 @@ namespace BrainJump.Tests
                 int total = names.Sum(n => denominations[n]);
                 int expected = difficulty == DIFFICULTY.D_HARD ? 2000 - total : total;
                 Assert.Equal(expected / 100.0f, float.Parse(Correct(screen).Trim(), CultureInfo.CurrentCulture), 2);
+            }
+        }
+
+        // Rounds drawn as the sub-game draws them: shapes, colours and numbers, and a colour shows the colour named
+        [Fact]
+        public void ShapeRecognitionRoundsAreShapesColoursAndNumbersAndAColourShowsItsName()
+        {
+            using (GameDriver game = new GameDriver(0, false))
+            {
+                SubGameScreen screen = Open(game, 4);
+                MethodInfo generate = screen.GetType().GetMethod("generateWordChoices", BindingFlags.Instance | BindingFlags.NonPublic);
+                HashSet<string> types = new HashSet<string>();
+                for (int i = 0; i < 200; i++)
+                {
+                    generate.Invoke(screen, null);
+                    string type = GameDriver.Field<object>(screen, "pictureType").ToString();
+                    types.Add(type);
+                    if (type == "PT_COLOUR")
+                    {
+                        string word = GameDriver.Field<StringWrapper>(screen, "wordCorrect").value.Replace("grey", "gray");
+                        object named = typeof(Color).GetProperty(word, BindingFlags.Static | BindingFlags.Public | BindingFlags.IgnoreCase).GetValue(null);
+                        Assert.Equal(named, GameDriver.Field<SpriteSingleTexture>(screen, "spritePicture").colorTarget.value);
+                    }
+                }
+                Assert.Equal(new[] { "PT_COLOUR", "PT_NUMBER", "PT_SHAPE" }, types.OrderBy(t => t));
             }
         }
     }

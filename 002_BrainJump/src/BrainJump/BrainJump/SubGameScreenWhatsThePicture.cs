@@ -64,9 +64,9 @@ namespace BrainJump
             this.pictureType = PICTURE_TYPE.PT_MAX;
 
             this.choiceColors = new Color[] {
-                Color.Green,
+                Color.Red,
                 Color.Blue,  
-                Color.Red,  
+                Color.Green,  
                 Color.Yellow, 
                 Color.Brown, 
                 Color.Pink,  
@@ -263,7 +263,7 @@ namespace BrainJump
         }
         protected void generateWordChoices()
         {
-            this.pictureType = PICTURE_TYPE.PT_SHAPE;
+            this.pictureType = (PICTURE_TYPE)ScreenManager.Rand.Next((int)PICTURE_TYPE.PT_MAX);
 
             int wordsLength = this.choicePictures.GetLength(1 /*rank*/);
 
