@@ -34,9 +34,9 @@ namespace Core
 
         public string _name;
 
-        public ConditionPackage(string __name)
+        public ConditionPackage(string name)
         {
-            _name = __name;
+            _name = name;
         }
         public ConditionPackage(ConditionPackage rhs)
         {

@@ -15,11 +15,11 @@ namespace Core
         public static void SetSpriteStateVisible( BitArrayWrapper bitArray )
         {
             bitArray.value.SetAll( false );
-            bitArray.value[ 3 ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_VISIBLE ] = true;
         }
         public static BitArrayWrapper NewSpriteStateVisible()
         {
-            BitArrayWrapper bitArray = new BitArrayWrapper( 4 );
+            BitArrayWrapper bitArray = new BitArrayWrapper( (int)SPRITE_STATE.SS_MAX );
             SetSpriteStateVisible( bitArray );
             return bitArray;
         }
@@ -29,46 +29,46 @@ namespace Core
         }
         public static BitArrayWrapper NewSpriteStateInvisible()
         {
-            BitArrayWrapper bitArray = new BitArrayWrapper( 4 );
+            BitArrayWrapper bitArray = new BitArrayWrapper( (int)SPRITE_STATE.SS_MAX );
             SetSpriteStateInvisible( bitArray );
             return bitArray;
         }
         public static void SetSpriteStateSelectableAndVisible( BitArrayWrapper bitArray )
         {
-            bitArray.value[ 0 ] = true;
-            bitArray.value[ 1 ] = false;
-            bitArray.value[ 2 ] = false;
-            bitArray.value[ 3 ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTABLE ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTED ] = false;
+            bitArray.value[ (int)SPRITE_STATE.SS_HIGHLIGHTED ] = false;
+            bitArray.value[ (int)SPRITE_STATE.SS_VISIBLE ] = true;
         }
         public static BitArrayWrapper NewSpriteStateSelectableAndVisible()
         {
-            BitArrayWrapper bitArray = new BitArrayWrapper( 4 );
+            BitArrayWrapper bitArray = new BitArrayWrapper( (int)SPRITE_STATE.SS_MAX );
             SetSpriteStateSelectableAndVisible( bitArray );
             return bitArray;
         }
         public static void SetSpriteStateSelectedAndVisible( BitArrayWrapper bitArray )
         {
-            bitArray.value[ 0 ] = false;
-            bitArray.value[ 1 ] = true;
-            bitArray.value[ 2 ] = false;
-            bitArray.value[ 3 ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTABLE ] = false;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTED ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_HIGHLIGHTED ] = false;
+            bitArray.value[ (int)SPRITE_STATE.SS_VISIBLE ] = true;
         }
         public static BitArrayWrapper NewSpriteStateSelectedAndVisible()
         {
-            BitArrayWrapper bitArray = new BitArrayWrapper( 4 );
+            BitArrayWrapper bitArray = new BitArrayWrapper( (int)SPRITE_STATE.SS_MAX );
             SetSpriteStateSelectedAndVisible( bitArray );
             return bitArray;
         }
         public static void SetSpriteStateSelectableAndVisibleAndHighlighted( BitArrayWrapper bitArray )
         {
-            bitArray.value[ 0 ] = true;
-            bitArray.value[ 1 ] = false;
-            bitArray.value[ 2 ] = true;
-            bitArray.value[ 3 ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTABLE ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_SELECTED ] = false;
+            bitArray.value[ (int)SPRITE_STATE.SS_HIGHLIGHTED ] = true;
+            bitArray.value[ (int)SPRITE_STATE.SS_VISIBLE ] = true;
         }
         public static BitArrayWrapper NewSpriteStateSelectableAndVisibleAndHighlighted()
         {
-            BitArrayWrapper bitArray = new BitArrayWrapper( 4 );
+            BitArrayWrapper bitArray = new BitArrayWrapper( (int)SPRITE_STATE.SS_MAX );
             SetSpriteStateSelectableAndVisibleAndHighlighted( bitArray );
             return bitArray;
         }
@@ -82,9 +82,9 @@ namespace Core
         {
             string name = _name + sprite.ToString();
             ConditionPackage conditionPackage = new ConditionPackage( name );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(        "visible?",     sprite.spriteState, Helper.NewBitArrayWrapper( 4, 3 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(        "selectable?",  sprite.spriteState, Helper.NewBitArrayWrapper( 4, 0 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(       "not highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( 4, 2 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(        "visible?",     sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(        "selectable?",  sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(       "not highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_HIGHLIGHTED ) ) );
             conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperContains(  "in focus?",    spriteManager.spritesInFocus,   sprite.unique_id ) );
             conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentEquals( sprite.spriteState, Helper.NewSpriteStateSelectableAndVisibleAndHighlighted() ) );
             return conditionPackage;
@@ -99,10 +99,10 @@ namespace Core
         {
             string name = _name + sprite.ToString();
             ConditionPackage conditionPackage = new ConditionPackage( name );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "visible?",         sprite.spriteState, Helper.NewBitArrayWrapper( 4, 3 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "selectable?",      sprite.spriteState, Helper.NewBitArrayWrapper( 4, 0 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( 4, 2 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(  "not selected?",    sprite.spriteState, Helper.NewBitArrayWrapper( 4, 1 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "visible?",         sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "selectable?",      sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_HIGHLIGHTED ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(  "not selected?",    sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED ) ) );
             conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperDoesNotContain( "not in focus?", spriteManager.spritesInFocus, sprite.unique_id ) );
             conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentEquals( sprite.spriteState, Helper.NewSpriteStateSelectableAndVisible() ) );
             return conditionPackage;
@@ -111,10 +111,10 @@ namespace Core
         {
             string name = _name + sprite.ToString();
             ConditionPackage conditionPackage = new ConditionPackage( name );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "visible?",         sprite.spriteState, Helper.NewBitArrayWrapper( 4, 3 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "selectable?",      sprite.spriteState, Helper.NewBitArrayWrapper( 4, 0 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( 4, 2 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(  "not selected?",    sprite.spriteState, Helper.NewBitArrayWrapper( 4, 1 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "visible?",         sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "selectable?",      sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(   "highlighted?",     sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_HIGHLIGHTED ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperNot(  "not selected?",    sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED ) ) );
             conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperDoesNotContain( "not in focus?", spriteManager.spritesInFocus, sprite.unique_id ) );
             conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentEquals( sprite.spriteState, Helper.NewSpriteStateSelectableAndVisible() ) );
             conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentEquals( spriteToReveal.alphaTarget, new FloatWrapper( 0f ) ) );
@@ -130,22 +130,22 @@ namespace Core
         {
             string name = _name + sprite.ToString();
             ConditionPackage conditionPackage = new ConditionPackage( name );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "visible?",     sprite.spriteState,         Helper.NewBitArrayWrapper( 4, 3 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "selectable?",  sprite.spriteState,         Helper.NewBitArrayWrapper( 4, 0 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "visible?",     sprite.spriteState,         Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "selectable?",  sprite.spriteState,         Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE ) ) );
             conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperContains( "in focus?",    spriteManager.spritesInFocus,   sprite.unique_id ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "SELECT_A?",    inputState.CurrentUIState(),    Helper.NewBitArrayWrapper( 16, 7 ) ) );
-            conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentOr(   sprite.spriteState,                         Helper.NewBitArrayWrapper( 4, 1 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(       "SELECT_A?",    inputState.CurrentUIState(),    Helper.NewBitArrayWrapper( (int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XBOX_CONTROLLER_BUTTON.XBOX_A ) ) );
+            conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentOr(   sprite.spriteState,                         Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED ) ) );
             return conditionPackage;
         }
-        public static ConditionPackage MatcingPairsNewSpriteSelectedConditionPackage( string _name, SpriteManager spriteManager, Sprite sprite, Sprite spriteToReveal, InputState inputState )
+        public static ConditionPackage MatchingPairsNewSpriteSelectedConditionPackage( string _name, SpriteManager spriteManager, Sprite sprite, Sprite spriteToReveal, InputState inputState )
         {
             string name = _name + sprite.ToString();
             ConditionPackage conditionPackage = new ConditionPackage( name );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(           "visible?",     sprite.spriteState, Helper.NewBitArrayWrapper( 4, 3 ) ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(           "selectable?",  sprite.spriteState, Helper.NewBitArrayWrapper( 4, 0 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(           "visible?",     sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_VISIBLE ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr(           "selectable?",  sprite.spriteState, Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTABLE ) ) );
             conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperContains(     "in focus?",    spriteManager.spritesInFocus, sprite.unique_id ) );
-            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr( "SELECT_A?",    inputState.CurrentUIState(),    Helper.NewBitArrayWrapper( 16, 7 ) ) );
-            conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentOr(       sprite.spriteState,             Helper.NewBitArrayWrapper( 4, 1 ) ) );
+            conditionPackage.conditionsContainer.conditions.Add( new TypeWrapperOr( "SELECT_A?",    inputState.CurrentUIState(),    Helper.NewBitArrayWrapper( (int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XBOX_CONTROLLER_BUTTON.XBOX_A ) ) );
+            conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentOr(       sprite.spriteState,             Helper.NewBitArrayWrapper( (int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED ) ) );
             conditionPackage.actionsContainer.    actions.   Add( new ActionAssignmentEquals(   spriteToReveal.alphaTarget,         new FloatWrapper( 1f ) ) );
             return conditionPackage;
         }

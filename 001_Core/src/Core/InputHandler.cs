@@ -81,7 +81,7 @@ namespace Core
 
             for (int i = 0; i < MaxInputs; i++)
             {
-                CurrentUIStates.Add(new BitArrayWrapper(16));
+                CurrentUIStates.Add(new BitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX));
             }
         }
 
@@ -89,7 +89,7 @@ namespace Core
         {
             foreach (BitArrayWrapper bit in CurrentUIStates)
             {
-                bit.assignment_equals(new BitArrayWrapper(16));
+                bit.assignment_equals(new BitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX));
             }
         }
         #endregion
@@ -129,21 +129,21 @@ namespace Core
                     PlayerIndex _playerIndex;
                     if (IsSelectA((PlayerIndex)playerIndex, out _playerIndex))
                     {
-                        CurrentUIStates[playerIndex].value[7] = true;
+                        CurrentUIStates[playerIndex].value[(int)XBOX_CONTROLLER_BUTTON.XBOX_A] = true;
                     }
 
                     if (IsSelectB((PlayerIndex)playerIndex, out _playerIndex))
                     {
-                        CurrentUIStates[playerIndex].value[9] = true;
+                        CurrentUIStates[playerIndex].value[(int)XBOX_CONTROLLER_BUTTON.XBOX_B] = true;
                     }
 
                     if (IsSelectX((PlayerIndex)playerIndex, out _playerIndex))
                     {
-                        CurrentUIStates[playerIndex].value[6] = true;
+                        CurrentUIStates[playerIndex].value[(int)XBOX_CONTROLLER_BUTTON.XBOX_X] = true;
                     }
                     if (IsSelectY((PlayerIndex)playerIndex, out _playerIndex))
                     {
-                        CurrentUIStates[playerIndex].value[8] = true;
+                        CurrentUIStates[playerIndex].value[(int)XBOX_CONTROLLER_BUTTON.XBOX_Y] = true;
                     }
                     
                 }
@@ -309,7 +309,7 @@ namespace Core
 
         public bool IsRepeatableUp()
         {
-            return IsRepeatableUp((PlayerIndex?)activePlayerIndex);
+            return IsRepeatableUp(activePlayerIndex);
         }
 
         public bool IsRepeatableUp(PlayerIndex? controllingPlayer)
@@ -322,7 +322,7 @@ namespace Core
 
         public bool IsRepeatableDown()
         {
-            return IsRepeatableDown((PlayerIndex?)activePlayerIndex);
+            return IsRepeatableDown(activePlayerIndex);
         }
 
         public bool IsRepeatableDown(PlayerIndex? controllingPlayer)
@@ -335,7 +335,7 @@ namespace Core
 
         public bool IsRepeatableRight()
         {
-            return IsRepeatableRight((PlayerIndex?)activePlayerIndex);
+            return IsRepeatableRight(activePlayerIndex);
         }
 
         public bool IsRepeatableRight(PlayerIndex? controllingPlayer)
@@ -348,7 +348,7 @@ namespace Core
 
         public bool IsRepeatableLeft()
         {
-            return IsRepeatableLeft((PlayerIndex?)activePlayerIndex);
+            return IsRepeatableLeft(activePlayerIndex);
         }
 
         public bool IsRepeatableLeft(PlayerIndex? controllingPlayer)
@@ -361,7 +361,7 @@ namespace Core
 
         public bool IsPauseGame()
         {
-            return IsPauseGame((PlayerIndex?)activePlayerIndex);
+            return IsPauseGame(activePlayerIndex);
         }
 
         public bool IsPauseGame(PlayerIndex? controllingPlayer)

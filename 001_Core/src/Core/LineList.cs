@@ -51,7 +51,6 @@ namespace Core
         {
             List<Vector2> positions = new List<Vector2>();
 
-            Color matteColor = Color.Magenta;
             Color[] colors = new Color[texture.Width * texture.Height];
             texture.GetData(colors, 0, texture.Width * texture.Height);
 

@@ -294,7 +294,7 @@ namespace Core
                 float amount = 0.0f;
                 if (0 != gameModelTime.ElapsedGameTimeInMilliseconds)
                 {
-                    amount = 1.0f/(float)alphaTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
+                    amount = 1.0f/alphaTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
                 }
 
                 if (alpha.value < alphaTarget.value)
@@ -328,7 +328,7 @@ namespace Core
                 float amount = 0.0f;
                 if (0 != gameModelTime.ElapsedGameTimeInMilliseconds)
                 {
-                    amount = 1.0f/(float)scaleTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
+                    amount = 1.0f/scaleTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
                 }
 
                 if (scale.value < scaleTarget.value)
@@ -359,7 +359,7 @@ namespace Core
                 float amount = 0.0f;
                 if (0 != gameModelTime.ElapsedGameTimeInMilliseconds)
                 {
-                    amount = 1.0f/(float)colorTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
+                    amount = 1.0f/colorTimeInMS.value*gameModelTime.ElapsedGameTimeInMilliseconds;
                 }
 
                 amount = MathHelper.Clamp(amount, 0.0f, 1.0f);

@@ -117,9 +117,8 @@ namespace Core
             int texture_row = texturePiece / numRowsAndColumns;
             int piece_width = texture.Width / numRowsAndColumns;
             int texture_column = texturePiece - texture_row * numRowsAndColumns;
-            int rectRow = texture_row;
 
-            Rectangle rect = new Rectangle(texture_column * piece_width, rectRow * piece_width, piece_width, piece_width);
+            Rectangle rect = new Rectangle(texture_column * piece_width, texture_row * piece_width, piece_width, piece_width);
 
             animationManager = new AnimationSingleTexture(texture, scale, rect, piece_width, piece_width);
         }

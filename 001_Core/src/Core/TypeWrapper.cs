@@ -77,7 +77,7 @@ namespace Core
         public override TYPE_WRAPPER_TYPE   type()                  { return TYPE_WRAPPER_TYPE.TWT_INT; }
         public override bool                is_compatible_with( TypeWrapper rhs ) { return type() == rhs.type() || TYPE_WRAPPER_TYPE.TWT_FLOAT == rhs.type(); }
         public override int                 value_as_int()          { return value; }
-        public override float               value_as_float()        { return (float)value; }
+        public override float               value_as_float()        { return value; }
         public override bool                value_as_bool()         { return ( 0 == value ? false : true ); }
         public override bool                is_equal( TypeWrapper rhs ) { return this.value == rhs.value_as_int(); }
         public override bool                is_greater_than( TypeWrapper rhs ) { return this.value > rhs.value_as_int(); }
@@ -121,8 +121,7 @@ namespace Core
         public override int                 value_as_int()          { return Maths.StringToInt( value.ToString() ); }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_char();
-            return ret;
+            return this.value == rhs.value_as_char();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_char(); }
     }
@@ -138,8 +137,7 @@ namespace Core
         public override int                 value_as_int()          { return Maths.StringToInt( value ); }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_string();
-            return ret;
+            return this.value == rhs.value_as_string();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_string(); }
         public override void                assignment_add( TypeWrapper rhs ) { this.value += rhs.value_as_string(); }
@@ -159,8 +157,7 @@ namespace Core
         public override Point               value_as_Point()        { return new Point( (int)value.X, (int)value.Y ); }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_Vector2();
-            return ret;
+            return this.value == rhs.value_as_Vector2();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_Vector2(); }
         public override void                assignment_add( TypeWrapper rhs ) { this.value += rhs.value_as_Vector2(); }
@@ -180,8 +177,7 @@ namespace Core
         public override Vector3             value_as_Vector3()      { return value; }        
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_Vector3();
-            return ret;
+            return this.value == rhs.value_as_Vector3();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_Vector3(); }
         public override void                assignment_add( TypeWrapper rhs ) { this.value += rhs.value_as_Vector3(); }
@@ -202,8 +198,7 @@ namespace Core
         public override Vector2             value_as_Vector2()      { return new Vector2( (float)value.X, (float)value.Y ); }         
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_Point();
-            return ret;
+            return this.value == rhs.value_as_Point();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_Point(); }
         public override void                assignment_add( TypeWrapper rhs ) { this.value = new Point( this.value.X + rhs.value_as_Point().X, this.value.Y + rhs.value_as_Point().Y ); }
@@ -219,8 +214,7 @@ namespace Core
         public override Rectangle           value_as_Rectangle()    { return value; }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_Rectangle();
-            return ret;            
+            return this.value == rhs.value_as_Rectangle();
         }
         public override bool                contains( TypeWrapper rhs )  { return this.value.Contains( rhs.value_as_Point() ); }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_Rectangle(); }
@@ -236,8 +230,7 @@ namespace Core
         public override Sprite              value_as_Sprite()       { return value; }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_Sprite();
-            return ret;            
+            return this.value == rhs.value_as_Sprite();
         }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_Sprite(); }
     }
@@ -253,8 +246,7 @@ namespace Core
         public override List<int>           value_as_List_int()     { return value; }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_List_int();
-            return ret;            
+            return this.value == rhs.value_as_List_int();
         }
         public override bool                contains( TypeWrapper rhs )   { return this.value.Contains( rhs.value_as_int() ); }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_List_int(); }
@@ -271,8 +263,7 @@ namespace Core
         public override List<Sprite>        value_as_List_Sprite()  { return value; }
         public override bool                is_equal( TypeWrapper rhs ) 
         {
-            bool ret = this.value == rhs.value_as_List_Sprite();
-            return ret;            
+            return this.value == rhs.value_as_List_Sprite();
         }
         public override bool                contains(TypeWrapper rhs)   { return this.value.Contains( rhs.value_as_Sprite() ); }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_List_Sprite(); }

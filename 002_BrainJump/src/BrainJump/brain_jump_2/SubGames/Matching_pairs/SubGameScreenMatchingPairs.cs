@@ -295,7 +295,7 @@ namespace BrainJump
                         ScreenManager.SpriteManager, sprite));
                     ScreenManager.ConditionManager.Add(Helper.NewSpriteUnHighlightedConditionPackage("SpriteTypeWrapperNoToString unhighlight",
                         ScreenManager.SpriteManager, sprite));
-                    ScreenManager.ConditionManager.Add(Helper.MatcingPairsNewSpriteSelectedConditionPackage("SpriteTypeWrapperNoToString selected",
+                    ScreenManager.ConditionManager.Add(Helper.MatchingPairsNewSpriteSelectedConditionPackage("SpriteTypeWrapperNoToString selected",
                         ScreenManager.SpriteManager, sprite,
                         spritePicture,
                         ScreenManager.InputState));
