@@ -65,9 +65,9 @@ namespace BrainJump {
             float fadeSpeed = (float)gameModelTime.gameTime.ElapsedGameTime.TotalSeconds * 4;
 
             if (isSelected)
-                selectionFade = (float)System.Math.Min(selectionFade + fadeSpeed, 1);
+                selectionFade = System.Math.Min(selectionFade + fadeSpeed, 1);
             else
-                selectionFade = (float)System.Math.Max(selectionFade - fadeSpeed, 0);
+                selectionFade = System.Math.Max(selectionFade - fadeSpeed, 0);
         }
 
         /// <summary>
@@ -77,7 +77,6 @@ namespace BrainJump {
                                                       GameModelTime gameModelTime, float scaleFactor) {
             ScreenManager manager = screen.ScreenManager;
             Color c = isSelectable ? (isSelected ? Color.Red : Color.White) : (isSelected ? Color.DarkRed : Color.Gray);
-            float ct = scaleFactor;
 
             c = new Color((int)c.R, (int)c.G, (int)c.B);
 
@@ -88,7 +87,7 @@ namespace BrainJump {
             Vector2 origin = new Vector2(0, font.LineSpacing / 2);
 
 
-            spriteBatch.DrawString(font, text, position, c, 0, origin, ct, SpriteEffects.None, 0);
+            spriteBatch.DrawString(font, text, position, c, 0, origin, scaleFactor, SpriteEffects.None, 0);
         }
 
         ///<summary>

@@ -147,9 +147,6 @@ namespace BrainJump {
         /// Loads background graphics for the message box.
         /// </summary>
         public override void LoadContent() {
-            ContentManager content = ScreenManager.Game.Content;
-
-
             gradientTexture = ScreenManager.TextureManager.Get("gradient");
         }
 

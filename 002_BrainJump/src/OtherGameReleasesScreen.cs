@@ -39,7 +39,7 @@ namespace BrainJump
                     SpriteCreation.DEFAULT_COLOR_TIME
 					);
 
-			string spriteName = "game_logo/OtherGameReleases_BrainJump_" + (1 - (int)GameSettings.gameVersion).ToString();
+			string spriteName = "game_logo/OtherGameReleases_BrainJump_" + (1 - GameSettings.gameVersion).ToString();
             sprite = new SpriteStatic(spriteCreation, ScreenManager.TextureManager.Get(spriteName));
 
             ScreenManager.SpriteManager.Add(sprite);

@@ -276,7 +276,7 @@ namespace BrainJump
                         
             spriteManager = new SpriteManager();
 
-            string[] tm = 
+            string[] textureNames = 
             {
                 "gradient",                 //					0	// texture name taken from the folder path
 		        "whats_the_picture", 
@@ -325,39 +325,34 @@ namespace BrainJump
 
             textureManager = new TextureManager();
 
-            for (int i = 0; tm[i] != ""; ++i)
+            for (int i = 0; textureNames[i] != ""; ++i)
             {
-                textureManager.Add(tm[i], content);
+                textureManager.Add(textureNames[i], content);
             }
 
             for (int i = 0; i < numPuzzlePictures; ++i)
             {
-                string t = puzzlePicturePath + i.ToString();
-                textureManager.Add(t, content);
+                textureManager.Add(puzzlePicturePath + i.ToString(), content);
             }
 
             for (int i = 0; i < numHangmanPictures; ++i)
             {
-                string t = hangmanPicturePath + i.ToString();
-                textureManager.Add(t, content);
+                textureManager.Add(hangmanPicturePath + i.ToString(), content);
             }
 
             for (int i = 0; i < numBackgroundPictures; ++i)
             {
-                string t = backgroundPicturePath + i.ToString();
-                textureManager.Add(t, content);
+                textureManager.Add(backgroundPicturePath + i.ToString(), content);
             }
 
             for (int i = 0; i < numShapePictures; ++i)
             {
-                string t = shapePicturePath + i.ToString();
-                textureManager.Add(t, content);
+                textureManager.Add(shapePicturePath + i.ToString(), content);
             }
 
             for (int i = 0; i < memoryGamePictureNames.Length; ++i)
             {
-                string t = memoryGamePicturePath + memoryGamePictureNames[i];
-                textureManager.Add(t, content);
+                textureManager.Add(memoryGamePicturePath + memoryGamePictureNames[i], content);
             }
 
             for (int i = 0; i < 1; ++i)
@@ -369,8 +364,7 @@ namespace BrainJump
             {
                 for (int j = 0; j < numOddOneOutPicturesPerPictureSets; ++j)
                 {
-                    string t = oddOneOutPicturePath + i.ToString() + "_" + j.ToString();
-                    textureManager.Add(t, content);
+                    textureManager.Add(oddOneOutPicturePath + i.ToString() + "_" + j.ToString(), content);
                 }
             }
 

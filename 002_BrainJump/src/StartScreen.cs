@@ -55,7 +55,7 @@ namespace BrainJump
             screenManager.SpriteManager.Add(spriteGameName);
 
             str = "Also available on marketplace: Brain Jump";
-            if (GameSettings.gameVersion == 0)
+            if (GameSettings.gameVersion == (int)VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_1)
                 str += " 2";
 
             size = this.ScreenManager.SmallFont.MeasureString(str);

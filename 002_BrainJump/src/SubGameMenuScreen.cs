@@ -32,17 +32,17 @@ namespace BrainJump
 
         private void createMenusBrainJump_1(ScreenManager screenManager)
         {
-            BrainJumpMenuEntry puzzle1MenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SLIDING_PUZZLE, subGameNameStr[8]));
-            BrainJumpMenuEntry puzzleMemoryMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MEMORY_GAME, subGameNameStr[9]));
-            BrainJumpMenuEntry arithmeticMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ARITHMETIC, subGameNameStr[0]));
-            BrainJumpMenuEntry mathsPictureMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MATHS_PICTURE, subGameNameStr[1]));
-            BrainJumpMenuEntry matchingPairMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MATCHING_PAIRS, subGameNameStr[10]));
-            BrainJumpMenuEntry sequencesMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SEQUENCES, subGameNameStr[2]));
-            BrainJumpMenuEntry spellingMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SPELLING, subGameNameStr[5]));
-            BrainJumpMenuEntry whatsThePictureMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_WHATS_THE_PICTURE, subGameNameStr[4]));
-            BrainJumpMenuEntry wordsearchMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_WORDSEARCH, subGameNameStr[6]));
-            BrainJumpMenuEntry hangmanMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_HANGMAN, subGameNameStr[7]));
-            BrainJumpMenuEntry missingOperatorMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MISSING_OPERATOR, subGameNameStr[3]));
+            BrainJumpMenuEntry puzzle1MenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SLIDING_PUZZLE, subGameNameStr[(int)SUBGAME_TYPE.ST_SLIDING_PUZZLE]));
+            BrainJumpMenuEntry puzzleMemoryMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MEMORY_GAME, subGameNameStr[(int)SUBGAME_TYPE.ST_MEMORY_GAME]));
+            BrainJumpMenuEntry arithmeticMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ARITHMETIC, subGameNameStr[(int)SUBGAME_TYPE.ST_ARITHMETIC]));
+            BrainJumpMenuEntry mathsPictureMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MATHS_PICTURE, subGameNameStr[(int)SUBGAME_TYPE.ST_MATHS_PICTURE]));
+            BrainJumpMenuEntry matchingPairMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MATCHING_PAIRS, subGameNameStr[(int)SUBGAME_TYPE.ST_MATCHING_PAIRS]));
+            BrainJumpMenuEntry sequencesMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SEQUENCES, subGameNameStr[(int)SUBGAME_TYPE.ST_SEQUENCES]));
+            BrainJumpMenuEntry spellingMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SPELLING, subGameNameStr[(int)SUBGAME_TYPE.ST_SPELLING]));
+            BrainJumpMenuEntry whatsThePictureMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_WHATS_THE_PICTURE, subGameNameStr[(int)SUBGAME_TYPE.ST_WHATS_THE_PICTURE]));
+            BrainJumpMenuEntry wordsearchMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_WORDSEARCH, subGameNameStr[(int)SUBGAME_TYPE.ST_WORDSEARCH]));
+            BrainJumpMenuEntry hangmanMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_HANGMAN, subGameNameStr[(int)SUBGAME_TYPE.ST_HANGMAN]));
+            BrainJumpMenuEntry missingOperatorMenuEntry = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MISSING_OPERATOR, subGameNameStr[(int)SUBGAME_TYPE.ST_MISSING_OPERATOR]));
             BrainJumpMenuEntry backMenuEntry = new BrainJumpMenuEntry("Back");
 
             // Hook up menu event handlers.
@@ -88,19 +88,19 @@ namespace BrainJump
 
         private void createMenusBrainJump_2(ScreenManager screenManager)
         {
-            BrainJumpMenuEntry money = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MONEY, subGameNameStr[11]));
-            BrainJumpMenuEntry sudoku = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SUDOKU, subGameNameStr[12]));
-            BrainJumpMenuEntry anagram = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ANAGRAM, subGameNameStr[13]));
-            BrainJumpMenuEntry memoryGame = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MEMORY_GAME_2, subGameNameStr[14]));
-            BrainJumpMenuEntry oddOneOut = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ODD_ONE_OUT, subGameNameStr[15]));
-            BrainJumpMenuEntry identifyCountryFlag = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_IDENTIFY_COUNTRY_FLAG, subGameNameStr[16]));
-            BrainJumpMenuEntry identifyCountryCapital = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_COUNTRY_CAPITAL, subGameNameStr[17]));
-            BrainJumpMenuEntry books = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_BOOKS, subGameNameStr[18]));
-            BrainJumpMenuEntry films = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_FILMS, subGameNameStr[19]));
-            BrainJumpMenuEntry musicSeventies = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_SEVENTIES, subGameNameStr[20]));
-            BrainJumpMenuEntry musicEighties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_EIGHTIES, subGameNameStr[21]));
-            BrainJumpMenuEntry musicNineties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NINETIES, subGameNameStr[22]));
-            BrainJumpMenuEntry musicNoughties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NOUGHTIES, subGameNameStr[23]));
+            BrainJumpMenuEntry money = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MONEY, subGameNameStr[(int)SUBGAME_TYPE.ST_MONEY]));
+            BrainJumpMenuEntry sudoku = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_SUDOKU, subGameNameStr[(int)SUBGAME_TYPE.ST_SUDOKU]));
+            BrainJumpMenuEntry anagram = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ANAGRAM, subGameNameStr[(int)SUBGAME_TYPE.ST_ANAGRAM]));
+            BrainJumpMenuEntry memoryGame = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_MEMORY_GAME_2, subGameNameStr[(int)SUBGAME_TYPE.ST_MEMORY_GAME_2]));
+            BrainJumpMenuEntry oddOneOut = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_ODD_ONE_OUT, subGameNameStr[(int)SUBGAME_TYPE.ST_ODD_ONE_OUT]));
+            BrainJumpMenuEntry identifyCountryFlag = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_IDENTIFY_COUNTRY_FLAG, subGameNameStr[(int)SUBGAME_TYPE.ST_IDENTIFY_COUNTRY_FLAG]));
+            BrainJumpMenuEntry identifyCountryCapital = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_COUNTRY_CAPITAL, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_COUNTRY_CAPITAL]));
+            BrainJumpMenuEntry books = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_BOOKS, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_BOOKS]));
+            BrainJumpMenuEntry films = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_FILMS, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_FILMS]));
+            BrainJumpMenuEntry musicSeventies = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_SEVENTIES, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_SEVENTIES]));
+            BrainJumpMenuEntry musicEighties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_EIGHTIES, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_EIGHTIES]));
+            BrainJumpMenuEntry musicNineties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NINETIES, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NINETIES]));
+            BrainJumpMenuEntry musicNoughties = new BrainJumpMenuEntry(getMenuName(screenManager, SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NOUGHTIES, subGameNameStr[(int)SUBGAME_TYPE.ST_GENERAL_KNOWLEDGE_MUSIC_NOUGHTIES]));
             BrainJumpMenuEntry backMenuEntry = new BrainJumpMenuEntry("Back");
             
 
@@ -413,9 +413,9 @@ namespace BrainJump
         {
             if (MenuEntries.Count != selection)
             {
-                int subGameStringIndex = (GameSettings.gameVersion == (int) VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_1) ? (selection) : (11 + selection);
+                int subGameStringIndex = (GameSettings.gameVersion == (int) VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_1) ? (selection) : ((int)SUBGAME_TYPE.ST_MONEY + selection);
 
-                Color green = Color.White;
+                Color textColor = Color.White;
                 saveGameData = ScreenManager.saveGameData[(int)OptionsMenuScreen.currentDifficulty][subGameStringIndex];
 
                 Color fillColor = Color.Red;
@@ -426,12 +426,12 @@ namespace BrainJump
                 
                 if (GameSettings.gameVersion == (int) VERSION_BRAIN_JUMP.VBJ_BRAINJUMP_1)
                 {
-                    if (subGameStringIndex > 7)
+                    if (subGameStringIndex > (int)SUBGAME_TYPE.ST_HANGMAN)
                     {
                         puzzleString = "PUZZLE";
                         fillColor = Color.Green;
                     }
-                    else if (subGameStringIndex > 4)
+                    else if (subGameStringIndex > (int)SUBGAME_TYPE.ST_WHATS_THE_PICTURE)
                     {
                         puzzleString = "WORDS";
                         fillColor = Color.Blue;
@@ -439,17 +439,17 @@ namespace BrainJump
                 }
                 else
                 {
-                    if (subGameStringIndex == 13)
+                    if (subGameStringIndex == (int)SUBGAME_TYPE.ST_ANAGRAM)
                     {
                         puzzleString = "WORDS";
                         fillColor = Color.Blue;
                     }
-                    else if (subGameStringIndex == 14 || subGameStringIndex == 15)
+                    else if (subGameStringIndex == (int)SUBGAME_TYPE.ST_MEMORY_GAME_2 || subGameStringIndex == (int)SUBGAME_TYPE.ST_ODD_ONE_OUT)
                     {
                         puzzleString = "PUZZLE";
                         fillColor = Color.Green;
                     }
-                    else if (subGameStringIndex > 15)
+                    else if (subGameStringIndex > (int)SUBGAME_TYPE.ST_ODD_ONE_OUT)
                     {
                         puzzleString = "GENERAL\nKNOWLEDGE";
                         fillColor = Color.Yellow;
@@ -477,12 +477,12 @@ namespace BrainJump
                 spriteBatch.DrawString(miniGameStatusFont, puzzleString,
                     new Vector2(ScreenHelper.screenWidth * subGameTitleX - ScreenHelper.screenWidth * 0.070f,
                         ScreenHelper.screenHeight * subGameTitleY + ScreenHelper.screenHeight * (0.275f + 0.275f)),
-                        green, MathHelper.ToRadians(-90.0f), new Vector2(0, 0), strScale, SpriteEffects.None, 0f);
+                        textColor, MathHelper.ToRadians(-90.0f), new Vector2(0, 0), strScale, SpriteEffects.None, 0f);
 
                 spriteBatch.DrawString(miniGameStatusFont, subGameDifficulty,
                     new Vector2(ScreenHelper.screenWidth * subGameTitleX - ScreenHelper.screenWidth * 0.070f,
                         ScreenHelper.screenHeight * subGameTitleY + ScreenHelper.screenHeight * (0.175f)),
-                        green, MathHelper.ToRadians(-90.0f), new Vector2(0, 0), diffScale, SpriteEffects.None, 0f);
+                        textColor, MathHelper.ToRadians(-90.0f), new Vector2(0, 0), diffScale, SpriteEffects.None, 0f);
                 
                 Vector2 nameVec = new Vector2(ScreenHelper.screenWidth * subGameProgressTitleX,
                         ScreenHelper.screenHeight * subGameTitleY + ScreenHelper.screenHeight * 0.100f);
@@ -490,7 +490,7 @@ namespace BrainJump
                 spriteBatch.DrawString(ScreenManager.BigFont, subGameNameStr[subGameStringIndex],
                                                         new Vector2(ScreenHelper.screenWidth * subGameProgressTitleX, 
                                                                     ScreenHelper.screenHeight * subGameTitleY),
-                    green);
+                    textColor);
 
                 string nameString = "Not yet played";
                 if (saveGameData.roundsPlayed > 0)
@@ -505,7 +505,7 @@ namespace BrainJump
                 }
 
                 spriteBatch.DrawString(ScreenManager.SmallFont, nameString,
-                    nameVec, green);
+                    nameVec, textColor);
             }
         }
 
@@ -537,7 +537,7 @@ namespace BrainJump
                 float scale;
                 if (GameSettings.Dev)
                 {
-                    scale = 1.25f - 0.15f * (float)(Math.Abs(selection - i));
+                    scale = 1.25f - 0.15f * Math.Abs(selection - i);
                 }
                 else
                 {

@@ -545,9 +545,8 @@ namespace BrainJump
         private void UpdateScoreChanges(GameModelTime gameModelTime)
         {
             List<ScoreChange> removeItems = new List<ScoreChange>();
-            foreach (ScoreChange item in scoreChangeList)
+            foreach (ScoreChange scoreChange in scoreChangeList)
             {
-                ScoreChange scoreChange = item;
                 scoreChange.x_offset += gameModelTime.ElapsedGameTimeInMilliseconds * 0.025f;
                 if (scoreChange.x_offset > 25)
                 {
@@ -559,9 +558,8 @@ namespace BrainJump
                     }
                 }
             }
-            foreach (ScoreChange item in removeItems)
+            foreach (ScoreChange scoreChange in removeItems)
             {
-                ScoreChange scoreChange = item;
                 scoreChangeList.Remove(scoreChange);
             }
         }
@@ -761,11 +759,11 @@ namespace BrainJump
 
         protected ConditionPackage createDelayUntilExitScreen(int delay)
         {
-            ConditionPackage delayUntilStartPackage = new ConditionPackage("Delay until exit screen");
-            delayUntilStartPackage.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", delay));
-            delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(ScreenManager.endSubGame, new IntWrapper(1)));
-            delayUntilStartPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_END_SUBGAME)));
-            return delayUntilStartPackage;
+            ConditionPackage delayUntilExitPackage = new ConditionPackage("Delay until exit screen");
+            delayUntilExitPackage.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", delay));
+            delayUntilExitPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(ScreenManager.endSubGame, new IntWrapper(1)));
+            delayUntilExitPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_END_SUBGAME)));
+            return delayUntilExitPackage;
         }
 
         protected ConditionPackage createDelayUntilStartRoundConditionPackage(int delay)
@@ -805,9 +803,8 @@ namespace BrainJump
 
         public int numberFromString(string str)
         {
-            foreach (NumberWordLookup item in numberWordLookup)
+            foreach (NumberWordLookup lookup in numberWordLookup)
             {
-                NumberWordLookup lookup = item;
                 if (lookup.str == str)
                 {
                     return lookup.val;
@@ -818,9 +815,8 @@ namespace BrainJump
 
         public string stringFromNumber(int val)
         {
-            foreach (NumberWordLookup item in numberWordLookup)
+            foreach (NumberWordLookup lookup in numberWordLookup)
             {
-                NumberWordLookup lookup = item;
                 if (lookup.val == val)
                 {
                     return lookup.str;
@@ -979,8 +975,7 @@ namespace BrainJump
 
         private int percentScore()
         {
-            int score = (int)((100.0f / StartingScoreWithDifficulty()) * roundScore.value);
-            return score;
+            return (int)((100.0f / StartingScoreWithDifficulty()) * roundScore.value);
         }
 
         private int StartingScoreWithDifficulty()

@@ -21,7 +21,7 @@ namespace BrainJump
         private SpriteTypeWrapper spriteIncorrect;
         private int letterIndex;
         private string clueString = "";
-        private Vector2 clueStringSingerSize;
+        private Vector2 clueStringSize;
 
         public SubGameScreenAnagram()
             : base()
@@ -126,7 +126,7 @@ namespace BrainJump
             if (helpString.value_as_string().Length == 0 && clueString != "")
             {
                 spriteBatch.DrawString(ScreenManager.MenuFont, clueString, new Vector2(ScreenHelper.screenWidth * 0.4f, ScreenHelper.screenHeight * 0.55f),
-                    Color.White, 0, new Vector2(clueStringSingerSize.X * 0.5f, clueStringSingerSize.Y * 0.5f), 1.0f, SpriteEffects.None, 0);
+                    Color.White, 0, new Vector2(clueStringSize.X * 0.5f, clueStringSize.Y * 0.5f), 1.0f, SpriteEffects.None, 0);
             }
             spriteBatch.End();
         }
@@ -135,15 +135,13 @@ namespace BrainJump
         {
             foreach (SpriteTypeWrapper sprite in spriteChoices)
             {
-                SpriteTypeWrapper sprt = sprite;
-                ScreenManager.SpriteManager.Remove(sprt);
+                ScreenManager.SpriteManager.Remove(sprite);
             }
             spriteChoices.Clear();
 
             foreach (SpriteTypeWrapper sprite in spriteLettersToFind)
             {
-                SpriteTypeWrapper sprt = sprite;
-                ScreenManager.SpriteManager.Remove(sprt);
+                ScreenManager.SpriteManager.Remove(sprite);
             }
             spriteLettersToFind.Clear();
         }
@@ -172,21 +170,21 @@ namespace BrainJump
             int set = selectWordChoiceSet();
 
             // select word and extract the letters
-            int zRand;
+            int wordIndex;
             do
             {
-                zRand = ScreenManager.Rand.Next(numChoices);
-                wordCorrect = wordChoices[set, zRand, 0];
-            } while (zRand == previousRoundAnswerIndex || wordIndicesSelected.Contains(zRand) ||
+                wordIndex = ScreenManager.Rand.Next(numChoices);
+                wordCorrect = wordChoices[set, wordIndex, 0];
+            } while (wordIndex == previousRoundAnswerIndex || wordIndicesSelected.Contains(wordIndex) ||
                 wordCorrect.Length < MIN_STRING_SIZE || wordCorrect.Length > MAX_STRING_SIZE);
-            wordIndicesSelected.Add(zRand);
+            wordIndicesSelected.Add(wordIndex);
             wordCorrect = wordCorrect.ToUpper();
-            previousRoundAnswerIndex = zRand;
+            previousRoundAnswerIndex = wordIndex;
 
             if (DIFFICULTY.D_HARD != OptionsMenuScreen.currentDifficulty)
             {
-                clueString = "clue: " + wordChoices[set, zRand, 3];
-                this.clueStringSingerSize = ScreenManager.MenuFont.MeasureString(clueString);
+                clueString = "clue: " + wordChoices[set, wordIndex, 3];
+                this.clueStringSize = ScreenManager.MenuFont.MeasureString(clueString);
             }
 
             string strCorrect = wordCorrect;

@@ -80,7 +80,7 @@ namespace BrainJump
         {
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected success");
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("correct?", sprite.value(), spriteChoiceCorrect.value()));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(renderableQuestion.val, answerString));
@@ -93,7 +93,7 @@ namespace BrainJump
         {
             ConditionPackage conditionPackage = new ConditionPackage("sprite selected failure");
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperNotEqual("correct?", sprite.value(), spriteChoiceCorrect.value()));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
@@ -117,16 +117,16 @@ namespace BrainJump
 
             List<int> values = new List<int>();
             int result = previousRoundAnswerIndex; // must be different than last round
-            ARITHMETIC_OPERATER_TYPE aridth_operator = ARITHMETIC_OPERATER_TYPE.AO_MAX;
+            ARITHMETIC_OPERATER_TYPE arithmeticOperator = ARITHMETIC_OPERATER_TYPE.AO_MAX;
             while (result == previousRoundAnswerIndex)
-                CreateArithmeticProblem(ref values, ref aridth_operator, ref result);
+                CreateArithmeticProblem(ref values, ref arithmeticOperator, ref result);
             previousRoundAnswerIndex = result;
 
             // answer string
-            answerString.value = values[0].ToString() + " " + stringFromArithmeticOperator(aridth_operator) + " " + values[1].ToString() + " = " + result.ToString();
+            answerString.value = values[0].ToString() + " " + stringFromArithmeticOperator(arithmeticOperator) + " " + values[1].ToString() + " = " + result.ToString();
 
             // question string
-            questionString.value = values[0].ToString() + " " + stringFromArithmeticOperator(aridth_operator) + " " + values[1].ToString() + " = ?";
+            questionString.value = values[0].ToString() + " " + stringFromArithmeticOperator(arithmeticOperator) + " " + values[1].ToString() + " = ?";
 
             // select the spot the correct sprite should appear
             int numSprites = spriteChoices.Count;

@@ -1432,7 +1432,7 @@ namespace BrainJump
         {
             ConditionPackage result = new ConditionPackage("sprite selected success");
             result.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
+            result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));
             return result;
@@ -1442,7 +1442,7 @@ namespace BrainJump
         {
             ConditionPackage result = new ConditionPackage("sprite selected failure");
             result.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
+            result.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(this.ScreenManager.ColorIncorrect)));
             result.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(this.ScreenManager.ColorCorrect)));

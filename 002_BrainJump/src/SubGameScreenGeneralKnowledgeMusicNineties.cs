@@ -1901,7 +1901,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr(
                 "selected?",
                 sprite.spriteState,
-                Helper.NewBitArrayWrapper(4, 1)));
+                Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             //an action to change the game mode to round success
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(
@@ -1935,7 +1935,7 @@ namespace BrainJump
             conditionPackage.conditionsContainer.conditions.Add(new TypeWrapperOr(
                 "selected?",
                 sprite.spriteState,
-                Helper.NewBitArrayWrapper(4, 1)));
+                Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             //an action to change the game mode to round failure
             conditionPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(

@@ -1214,7 +1214,7 @@ namespace BrainJump
         {
             ConditionPackage conditionPackageSelectedSuccess = new ConditionPackage("sprite selected success");
             conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            conditionPackageSelectedSuccess.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackageSelectedSuccess.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
             conditionPackageSelectedSuccess.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
             return conditionPackageSelectedSuccess;
@@ -1224,7 +1224,7 @@ namespace BrainJump
         {
             ConditionPackage conditionPackageSelectedFailure = new ConditionPackage("sprite selected failure");
             conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            conditionPackageSelectedFailure.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
             conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew, new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));
             conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));
             conditionPackageSelectedFailure.actionsContainer.actions.Add(new ActionAssignmentEquals(spriteChoiceCorrect.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));

@@ -64,7 +64,7 @@ namespace BrainJump
             selectedCorrectPackage.conditionsContainer.conditions.Add(
                 new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             selectedCorrectPackage.conditionsContainer.conditions.Add(
-                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SPRITE_STATE.SS_SELECTED)));
+                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
             selectedCorrectPackage.actionsContainer.actions.Add(
                 new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_SUCCESS)));
             selectedCorrectPackage.actionsContainer.actions.Add(
@@ -79,7 +79,7 @@ namespace BrainJump
             selectedIncorrectPackage.conditionsContainer.conditions.Add(
                 new Core.TypeWrapperEqual("in play?", gameMode, new Core.GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
             selectedIncorrectPackage.conditionsContainer.conditions.Add(
-                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, (int)Core.SPRITE_STATE.SS_SELECTED)));
+                new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
             selectedIncorrectPackage.actionsContainer.actions.Add(
                 new Core.ActionAssignmentEquals(
                     gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_FAILED)));

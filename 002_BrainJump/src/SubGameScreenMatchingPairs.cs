@@ -82,9 +82,9 @@ namespace BrainJump
                         {
                             ++numSpriteTypeWrapperNoToStrings.value;
 
-                            if (sprite.spriteState.value[1])
+                            if (sprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED])
                             {
-                                if (!sprite.spriteState.value[0])
+                                if (!sprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE])
                                 {
                                     ++numSpriteTypeWrapperNoToStringsSelected.value;
                                 }
@@ -112,8 +112,8 @@ namespace BrainJump
                         {
                             ScreenManager.AudioManager.PlayCue("correct_sound");
 
-                            sprites[0].spriteState.value[0] = false;
-                            sprites[1].spriteState.value[0] = false;
+                            sprites[0].spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE] = false;
+                            sprites[1].spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE] = false;
 
                             // reveal the appropriate pictures
                             getPictureToReveal(sprites[0].value().value_as_int(), 0).alpha.value = 1f;
@@ -352,7 +352,7 @@ namespace BrainJump
             {
                 if (spriteChoices.Contains(sprite))
                 {
-                    sprite.spriteState.value[1] = true;
+                    sprite.spriteState.value[(int)SPRITE_STATE.SS_SELECTED] = true;
                 }
             }
         }

@@ -200,7 +200,7 @@ namespace BrainJump
                         case Sprite.TYPE.ST_MATHS_PICTURE:
                             ++numSpriteIntWrappers.value;
 
-                            if( s.spriteState.value[1] ) // if sprite is selected
+                            if( s.spriteState.value[(int)SPRITE_STATE.SS_SELECTED] ) // if sprite is selected
                             {
                                 if( displayUnderlay && s.alpha.value == 1.0f ) // underlay is fully vislble (player has not selected enough names yet)
                                 {
@@ -209,7 +209,7 @@ namespace BrainJump
                                 }
 
                                 
-                                if( !s.spriteState.value[0] ) // if sprite is no longer selectable
+                                if( !s.spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE] ) // if sprite is no longer selectable
                                 {
                                     numSpriteIntWrappersSelected.value++;
                                 }
@@ -242,8 +242,8 @@ namespace BrainJump
                         numRoundsSuccess.value++;
 
                         // deselect and make the shapes unselectable again
-                        selected[0].spriteState.value[0] = false;
-                        selected[1].spriteState.value[0] = false;
+                        selected[0].spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE] = false;
+                        selected[1].spriteState.value[(int)SPRITE_STATE.SS_SELECTABLE] = false;
 
                          a = selected[0] as SpriteMathsPicture;
                          b = selected[1] as SpriteMathsPicture;

@@ -95,7 +95,7 @@ namespace BrainJump
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected success");
 
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
-            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
+            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
 
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_SUCCESS)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorCorrect)));
@@ -108,7 +108,7 @@ namespace BrainJump
             Core.ConditionPackage cp = new Core.ConditionPackage("sprite selected failure");
 
             cp.conditionsContainer.conditions.Add(new Core.TypeWrapperEqual("in play?", gameMode, new GameModeWrapper(Core.GAME_MODE.GM_IN_PLAY)));
-            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper(4, 1)));
+            cp.conditionsContainer.conditions.Add(new Core.TypeWrapperOr("selected?", sprite.spriteState, Core.Helper.NewBitArrayWrapper((int)Core.SPRITE_STATE.SS_MAX, (int)Core.SPRITE_STATE.SS_SELECTED)));
 
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(gameModeNew, new Core.GameModeWrapper(Core.GAME_MODE.GM_ROUND_FAILED)));
             cp.actionsContainer.actions.Add(new Core.ActionAssignmentEquals(sprite.colorTarget, new ColorWrapper(ScreenManager.ColorIncorrect)));

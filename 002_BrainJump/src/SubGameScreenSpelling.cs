@@ -22,7 +22,7 @@ namespace BrainJump
             var cp = new ConditionPackage("sprite selected success");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode,
                 new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
                 new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
@@ -36,7 +36,7 @@ namespace BrainJump
             var cp = new ConditionPackage("sprite selected failure");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("in play?", gameMode,
                 new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
-            cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper(4, 1)));
+            cp.conditionsContainer.conditions.Add(new TypeWrapperOr("selected?", sprite.spriteState, Helper.NewBitArrayWrapper((int)SPRITE_STATE.SS_MAX, (int)SPRITE_STATE.SS_SELECTED)));
 
             cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
                 new GameModeWrapper(GAME_MODE.GM_ROUND_FAILED)));

@@ -9,7 +9,7 @@ namespace BrainJump
     public class TimeBar
     {
         SpriteRectangle underlaySpriteRectangle;
-        SpriteTimeBar SpriteSequence;
+        SpriteTimeBar spriteBackground;
         SpriteTimeBar spriteForeground;
         ScreenManager screenManager;
 
@@ -34,12 +34,12 @@ namespace BrainJump
 
 
             // create a timebar sprite
-            SpriteSequence = new SpriteTimeBar( spritecreation0, rect );
+            spriteBackground = new SpriteTimeBar( spritecreation0, rect );
             spriteForeground = new SpriteTimeBar( spritecreation0, rect ); // create another new time bar sprite with a custom colored foreground
 
             // add these sprites to the screenmanager
             screenManager.SpriteManager.Add( underlaySpriteRectangle );
-            screenManager.SpriteManager.Add( SpriteSequence );
+            screenManager.SpriteManager.Add( spriteBackground );
             screenManager.SpriteManager.Add( spriteForeground );
 
             // set custom foreground color of timebar ** (green is default)
