@@ -1512,7 +1512,7 @@ namespace BrainJump
             {
                 wordCorrectIndex = this.ScreenManager.Rand.Next(wordChoicesBooks.GetLength(0));
             } while (wordCorrectIndex == previousRoundAnswerIndex || wordIndicesSelected.Contains(wordCorrectIndex) ||
-                wordChoicesBooks[wordCorrectIndex, 1].Length >= 18 || wordChoicesBooks[wordCorrectIndex, 0].Length>=35);
+                wordChoicesBooks[wordCorrectIndex, 1].Length >= MAX_STR_LEN_WORD_CHOICE || wordChoicesBooks[wordCorrectIndex, 0].Length>=MAX_STR_LEN_QUESTION);
             previousRoundAnswerIndex = wordCorrectIndex;
 
             wordIndicesSelected.Add(wordCorrectIndex);
@@ -1531,7 +1531,7 @@ namespace BrainJump
             {
                 chosenIndex = this.ScreenManager.Rand.Next(wordChoicesBooks.GetLength(0));
                 authorString = wordChoicesBooks[chosenIndex, 1];
-                if (!wordIndices.Contains(chosenIndex) && !wordAuthors.Contains(authorString) && authorString.Length < 18 
+                if (!wordIndices.Contains(chosenIndex) && !wordAuthors.Contains(authorString) && authorString.Length < MAX_STR_LEN_WORD_CHOICE 
                     && wordChoicesBooks[chosenIndex, 1].Length > 0)
                 {
                     wordIndices.Add(chosenIndex);

@@ -449,7 +449,7 @@ namespace BrainJump
                 // Pick a word which hasn't been used and isn't too long, if the word is the same as the last round index then regenerate - avoids choosing the same word back to back
                 wordCorrectIndex = this.ScreenManager.Rand.Next(wordChoicesFilm.GetLength(0));
             }
-            while (wordCorrectIndex == previousRoundAnswerIndex || wordIndicesSelected.Contains(wordCorrectIndex) || wordChoicesFilm[wordCorrectIndex, 1].Length >= 35);
+            while (wordCorrectIndex == previousRoundAnswerIndex || wordIndicesSelected.Contains(wordCorrectIndex) || wordChoicesFilm[wordCorrectIndex, 1].Length >= MAX_STR_LEN_QUESTION);
 
             previousRoundAnswerIndex = wordCorrectIndex;
             wordIndicesSelected.Add(wordCorrectIndex);

@@ -1277,7 +1277,7 @@ namespace BrainJump
 
             for (int i = 0; i < 3; i++)
             {
-                Vector2 loc = new Vector2((float)(ScreenHelper.screenWidth * 0.25f) + (float)(ScreenHelper.screenWidth * 0.25f) * i, 
+                Vector2 loc = new Vector2(ScreenHelper.screenWidth * 0.25f + ScreenHelper.screenWidth * 0.25f * i, 
                     (i == 1) ? ScreenHelper.screenHeight*0.8f : ScreenHelper.screenHeight*0.65f
                     );
                 SpriteCreation args = new SpriteCreation(
@@ -1286,23 +1286,23 @@ namespace BrainJump
                     SpriteCreation.DEFAULT_SCALE_START, SpriteCreation.DEFAULT_SCALE_TARGET, 1000, 
                     ScreenManager.ColorWhiteSemiTransparent, ScreenManager.ColorWhiteSemiTransparent, SpriteCreation.DEFAULT_COLOR_TIME);
 
-                SpriteTypeWrapper str = new SpriteTypeWrapper(args, new StringWrapper("<undefined>"), t, 1f, t.Width, t.Height);
+                SpriteTypeWrapper sprite = new SpriteTypeWrapper(args, new StringWrapper("<undefined>"), t, 1f, t.Width, t.Height);
 
                 //this is merely so setting the color target when correct is a simple line of code
                 if (null == spriteChoiceCorrect)
-                    spriteChoiceCorrect = str;
+                    spriteChoiceCorrect = sprite;
 
-                spriteChoices.Add(str);
+                spriteChoices.Add(sprite);
 
-                ScreenManager.ConditionManager.Add(createXboxControllerSpriteCondition(i, str));
+                ScreenManager.ConditionManager.Add(createXboxControllerSpriteCondition(i, sprite));
 
                 SpriteCreation argsXbox = new SpriteCreation(
-                    new Vector2(loc.X - (float)(ScreenHelper.screenWidth * 0.195f), loc.Y), Helper.NewSpriteStateVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.White);
+                    new Vector2(loc.X - ScreenHelper.screenWidth * 0.195f, loc.Y), Helper.NewSpriteStateVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.White);
 
                 SpriteXBoxControl c = new SpriteXBoxControl(argsXbox, XboxControlFromIterator(i));
                 ScreenManager.SpriteManager.Add(c);
 
-                ScreenManager.SpriteManager.Add(str);
+                ScreenManager.SpriteManager.Add(sprite);
             }
 
             
@@ -1333,7 +1333,7 @@ namespace BrainJump
             do
             {
                 songCorrectIndex = ScreenManager.Rand.Next(songCountTotal);
-            } while ( songsByYear[yearCurrent][songCorrectIndex, 0].Length >= 18 || songsByYear[yearCurrent][songCorrectIndex, 1].Length >= 25);
+            } while ( songsByYear[yearCurrent][songCorrectIndex, 0].Length >= MAX_STR_LEN_WORD_CHOICE || songsByYear[yearCurrent][songCorrectIndex, 1].Length >= MAX_STR_LEN_SONG_CHOICE);
 
 
             List<int> songChoicesIndices = new List<int>();
@@ -1345,7 +1345,7 @@ namespace BrainJump
             {
                 int songCurrent = ScreenManager.Rand.Next(songCountTotal);
                 string songCurrentStr = songsByYear[yearCurrent][songCurrent, 0];
-                if (false == songChoicesIndices.Contains(songCurrent) && false == songChoicesStr.Contains(songCurrentStr) && songCurrentStr.Length < 18)
+                if (false == songChoicesIndices.Contains(songCurrent) && false == songChoicesStr.Contains(songCurrentStr) && songCurrentStr.Length < MAX_STR_LEN_WORD_CHOICE)
             {
                 songChoicesIndices.Add(songCurrent);
                     songChoicesStr.Add(songCurrentStr);
@@ -1359,21 +1359,21 @@ namespace BrainJump
             spriteChoiceCorrect = null;
             for (int i = 0; i < songChoicesIndices.Count; i++)
             {
-                SpriteTypeWrapper useMe = spriteChoices[randomStart];
-                useMe.value().assignment_equals(new StringWrapper(songChoicesStr[i]));
-                Helper.SetSpriteStateSelectableAndVisible(useMe.spriteState);
-                useMe.colorTarget.value = ScreenManager.ColorWhiteSemiTransparent;
-                useMe.color.value = ScreenManager.ColorWhiteSemiTransparent;
+                SpriteTypeWrapper choice = spriteChoices[randomStart];
+                choice.value().assignment_equals(new StringWrapper(songChoicesStr[i]));
+                Helper.SetSpriteStateSelectableAndVisible(choice.spriteState);
+                choice.colorTarget.value = ScreenManager.ColorWhiteSemiTransparent;
+                choice.color.value = ScreenManager.ColorWhiteSemiTransparent;
 
                 if (null == spriteChoiceCorrect)
                 {
-                    spriteChoiceCorrect = useMe;
+                    spriteChoiceCorrect = choice;
                     ScreenManager.ConditionManager.Add(createRoundScoreZeroConditionPackage(spriteChoiceCorrect));
                     ScreenManager.ConditionManager.Add(createSelectedCorrectSpriteConditionPackage(spriteChoiceCorrect));
                 }
                 else
                 {
-                    ScreenManager.ConditionManager.Add(createSelectedIncorrectSpriteConditionPackage(useMe));
+                    ScreenManager.ConditionManager.Add(createSelectedIncorrectSpriteConditionPackage(choice));
                 }
 
                 randomStart++;
@@ -1413,11 +1413,11 @@ namespace BrainJump
             if (questionStringSinger != "")
             {
                 batch.DrawString(ScreenManager.SmallFont, questionString, new Vector2(ScreenHelper.screenWidth * 0.5f, ScreenHelper.screenHeight * 0.35f),
-                    Color.Black, 0f, new Vector2((float)questionStringSize.X * 0.5f, (float)questionStringSize.Y * 0.5f),
+                    Color.Black, 0f, new Vector2(questionStringSize.X * 0.5f, questionStringSize.Y * 0.5f),
                     ScreenManager.textScale, SpriteEffects.None, 0f);
 
                 batch.DrawString(ScreenManager.BigFont, questionStringSinger, new Vector2(ScreenHelper.screenWidth * 0.5f, ScreenHelper.screenHeight * 0.45f),
-                    Color.Black, 0f, new Vector2((float)questionStringSingerSize.X * 0.5f, (float)questionStringSingerSize.Y * 0.5f),
+                    Color.Black, 0f, new Vector2(questionStringSingerSize.X * 0.5f, questionStringSingerSize.Y * 0.5f),
                     ScreenManager.textScale, SpriteEffects.None, 0f);
             }
 

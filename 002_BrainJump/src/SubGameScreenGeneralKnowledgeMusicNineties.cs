@@ -2024,8 +2024,8 @@ namespace BrainJump
             while (true)
             {
                 whichSong = ScreenManager.Rand.Next(maxSongs);
-                if (songsByYear[whichYear][whichSong, 0].Length < 18 &&
-                    songsByYear[whichYear][whichSong, 1].Length < 25)
+                if (songsByYear[whichYear][whichSong, 0].Length < MAX_STR_LEN_WORD_CHOICE &&
+                    songsByYear[whichYear][whichSong, 1].Length < MAX_STR_LEN_SONG_CHOICE)
                     break;
             }
 
@@ -2040,7 +2040,7 @@ namespace BrainJump
                 int wordValue = ScreenManager.Rand.Next(maxSongs);
                 if (!songChoices.Contains(wordValue) &&
                     !songChoicesValue.Contains(songsByYear[whichYear][wordValue, 0]) &&
-                    songsByYear[whichYear][wordValue, 0].Length < 18)
+                    songsByYear[whichYear][wordValue, 0].Length < MAX_STR_LEN_WORD_CHOICE)
                 {
                     songChoices.Add(wordValue);
                     songChoicesValue.Add(songsByYear[whichYear][wordValue, 0]);

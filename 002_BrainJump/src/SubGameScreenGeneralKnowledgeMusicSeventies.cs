@@ -1294,7 +1294,7 @@ namespace BrainJump
             {
                 // Select a random song
                 index = ScreenManager.Rand.Next(numberOfSongsForYearSelected);
-                reject = ((songsByYear[yearSelected][index, 0].Length > 17) || (songsByYear[yearSelected][index, 1].Length >= 25));
+                reject = ((songsByYear[yearSelected][index, 0].Length > 17) || (songsByYear[yearSelected][index, 1].Length >= MAX_STR_LEN_SONG_CHOICE));
             } while (reject);
 
             // Initial container for the artist names that don't repeat
@@ -1311,7 +1311,7 @@ namespace BrainJump
             {
                 index2 = ScreenManager.Rand.Next(numberOfSongsForYearSelected);
                 word = songsByYear[yearSelected][index2, 0];
-                if (!indices.Contains(index2) && !wordChoices.Contains(word) && word.Length < 18)
+                if (!indices.Contains(index2) && !wordChoices.Contains(word) && word.Length < MAX_STR_LEN_WORD_CHOICE)
                 {
                     indices.Add(index2);
                     wordChoices.Add(word);

@@ -246,7 +246,7 @@ namespace BrainJump
 
             // choices of numbers
             float xspacing = ScreenHelper.screenWidth * 0.125f;
-            Texture2D txpr = ScreenManager.TextureManager.Get("MatchingPair");
+            Texture2D tileTexture = ScreenManager.TextureManager.Get("MatchingPair");
 
             for (int j = 0; j < spriteChoiceRows; ++j)
             {
@@ -261,7 +261,7 @@ namespace BrainJump
                         );
                     int spriteEntryValue = spriteNumberChoices[i + j * spriteChoicesPerRow];
                     var sprite = new SpriteTypeWrapperNoToString(spriteCreation, new IntWrapper(spriteEntryValue),
-                        txpr, 1.75f, 80, 80);
+                        tileTexture, 1.75f, 80, 80);
                     ScreenManager.SpriteManager.Add(sprite);
                     spriteChoices.Add(sprite);
 
@@ -272,7 +272,7 @@ namespace BrainJump
 
                     var movePosition = new Vector2(position.X, yPos);
                     cp = new ConditionPackage("SpriteTypeWrapperNoToString move");
-                    cp.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", (i + j * 6) * 50));
+                    cp.conditionsContainer.conditions.Add(new ConditionTimeDelay("delay finished?", (i + j * spriteChoicesPerRow) * 50));
                     cp.actionsContainer.actions.Add(new ActionSpriteSetMovement(sprite,
                         new RenderableMovement(RENDERABLE_MOVEMENT_TYPE.RT_MOVE_SIMPLE, movePosition, 0f, 0.6f, 0.001f)));
                     cp.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -305,7 +305,7 @@ namespace BrainJump
             cp = new ConditionPackage("Play mode when all SpriteTypeWrapperNoToStrings on screen");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("maxSpriteTypeWrapperNoToStrings == numSpriteTypeWrapperNoToStrings?",
                 maxSpriteTypeWrapperNoToStrings, numSpriteTypeWrapperNoToStrings));
-            cp.actionsContainer.actions.Add(new ActionAssignmentEquals((TypeWrapper)gameModeNew,
+            cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
                 new GameModeWrapper(GAME_MODE.GM_IN_PLAY)));
             cp.actionsContainer.actions.Add(new ActionDeleteOnExecute());
             ScreenManager.ConditionManager.Add(cp);
@@ -314,7 +314,7 @@ namespace BrainJump
             cp = new ConditionPackage("change game mode when all SpriteTypeWrapperNoToStrings selected");
             cp.conditionsContainer.conditions.Add(new TypeWrapperEqual("maxSpriteTypeWrapperNoToStrings == numSpriteTypeWrapperNoToStringsSelected?",
                 maxSpriteTypeWrapperNoToStrings, numSpriteTypeWrapperNoToStringsSelected));
-            cp.actionsContainer.actions.Add(new ActionAssignmentEquals((TypeWrapper)gameModeNew,
+            cp.actionsContainer.actions.Add(new ActionAssignmentEquals(gameModeNew,
                 new GameModeWrapper(GAME_MODE.GM_ROUND_SUCCESS)));
 
             cp.actionsContainer.actions.Add(new ActionCreateConditionPackage(ScreenManager.ConditionManager, createDelayUntilExitScreen(SubGameScreen.roundOverDelayInMs)));

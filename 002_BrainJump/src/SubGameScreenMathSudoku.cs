@@ -168,7 +168,7 @@ namespace BrainJump
 
         public bool CheckForDuplicate(int rowPos, int colPos, int currentValue)
         {
-            for (int x = 0; x < 9; x++)
+            for (int x = 0; x < MAX_ROWS; x++)
             {
                 if(_problemSet[x, colPos] == currentValue)
                 {
@@ -186,15 +186,15 @@ namespace BrainJump
                 }
             }
 
-            int rowCheck = rowPos / 3;
-            int colCheck = colPos / 3;
+            int rowCheck = rowPos / MINI_SET_ROWS;
+            int colCheck = colPos / MINI_SET_COLS;
 
-            for(int x = 0; x < 3; x++)
+            for(int x = 0; x < MINI_SET_ROWS; x++)
             {
-                for(int y = 0; y < 3; y++)
+                for(int y = 0; y < MINI_SET_COLS; y++)
                 {
-                    int row = (rowCheck * 3) + x;
-                    int col = (colCheck * 3) + y;
+                    int row = (rowCheck * MINI_SET_ROWS) + x;
+                    int col = (colCheck * MINI_SET_COLS) + y;
                     if(row == rowPos && col == colPos)
                     {
                         continue;
@@ -633,7 +633,7 @@ namespace BrainJump
 
             if (input.IsRepeatableUp(ControllingPlayer))
             {
-                selectedEntry.value = selectedEntry.value - 9;
+                selectedEntry.value = selectedEntry.value - MAX_COLS;
 
                 if (selectedEntry.value < 0)
                     selectedEntry.value = spriteChoices.Count + selectedEntry.value;
@@ -641,7 +641,7 @@ namespace BrainJump
 
             if (input.IsRepeatableDown(ControllingPlayer))
             {
-                selectedEntry.value = selectedEntry.value + 9;
+                selectedEntry.value = selectedEntry.value + MAX_COLS;
 
                 if (selectedEntry.value >= spriteChoices.Count)
                     selectedEntry.value = selectedEntry.value - (spriteChoices.Count);
@@ -732,9 +732,9 @@ namespace BrainJump
 
         private void RevealGrid()
         {
-            for (int x = 0; x < 9; x++)
+            for (int x = 0; x < MAX_ROWS; x++)
             {
-                for (int y = 0; y < 9; y++)
+                for (int y = 0; y < MAX_COLS; y++)
                 {
                     SpriteTypeWrapper wrong_sprite = GetSpriteChoice(x, y);
 
@@ -762,9 +762,9 @@ namespace BrainJump
         private void RevealStartingCells()
         {
 
-            for (int x = 0; x < 9; x++)
+            for (int x = 0; x < MAX_ROWS; x++)
             {
-                for (int y = 0; y < 9; y++)
+                for (int y = 0; y < MAX_COLS; y++)
                 {
                     SpriteTypeWrapper sprite = GetSpriteChoice(x, y);
 
@@ -783,10 +783,10 @@ namespace BrainJump
             int verthorzCorrectWindows = 0;
 
             // correct rows
-            for (int x = 0; x < 9; x++)
+            for (int x = 0; x < MAX_ROWS; x++)
             {
                 int y;
-                for (y = 0; y < 9; y++)
+                for (y = 0; y < MAX_COLS; y++)
                 {
                     if (GetSpriteChoice(x, y).value().value_as_int() != _numberSet[x, y])
                     {
@@ -794,10 +794,10 @@ namespace BrainJump
                     }
                 }
 
-                if (y == 9)
+                if (y == MAX_COLS)
                 {
                     // completed correct row
-                    for (y = 0; y < 9; y++)
+                    for (y = 0; y < MAX_COLS; y++)
                     {
                         SpriteTypeWrapper sprite = GetSpriteChoice(x, y);
                         Helper.SetSpriteStateSelectedAndVisible(sprite.spriteState);
@@ -808,10 +808,10 @@ namespace BrainJump
                 }
             }
 
-            for (int y = 0; y < 9; y++)
+            for (int y = 0; y < MAX_COLS; y++)
             {
                 int x;
-                for (x = 0; x < 9; x++)
+                for (x = 0; x < MAX_ROWS; x++)
                 {
                     if (GetSpriteChoice(x, y).value().value_as_int() != _numberSet[x, y])
                     {
@@ -819,10 +819,10 @@ namespace BrainJump
                     }
                 }
 
-                if (x == 9)
+                if (x == MAX_ROWS)
                 {
                     // completed correct column
-                    for (x = 0; x < 9; x++)
+                    for (x = 0; x < MAX_ROWS; x++)
                     {
                         SpriteTypeWrapper sprite = GetSpriteChoice(x, y);
                         Helper.SetSpriteStateSelectedAndVisible(sprite.spriteState);
@@ -835,14 +835,14 @@ namespace BrainJump
 
             int threeByThreeCorrectBlocks = 0;
 
-            for (int row = 0; row < 9; row += 3)
+            for (int row = 0; row < MAX_ROWS; row += MINI_SET_ROWS)
             {
-                for (int col = 0; col < 9; col += 3)
+                for (int col = 0; col < MAX_COLS; col += MINI_SET_COLS)
                 {
                     bool areCellsCorrect = true;
-                    for (int x = 0; x < 3 && areCellsCorrect; ++x )
+                    for (int x = 0; x < MINI_SET_ROWS && areCellsCorrect; ++x )
                     {
-                        for (int y = 0; y < 3; ++y)
+                        for (int y = 0; y < MINI_SET_COLS; ++y)
                         {
                             if (GetSpriteChoice(row + x, col + y).value().value_as_int() != _numberSet[row + x, col + y])
                             {
@@ -853,9 +853,9 @@ namespace BrainJump
 
                     if (areCellsCorrect)
                     {
-                        for (int x = 0; x < 3; ++x)
+                        for (int x = 0; x < MINI_SET_ROWS; ++x)
                         {
-                            for (int y = 0; y < 3; ++y)
+                            for (int y = 0; y < MINI_SET_COLS; ++y)
                             {
                                 SpriteTypeWrapper sprite = GetSpriteChoice(row + x, col + y);
                                 Helper.SetSpriteStateSelectedAndVisible(sprite.spriteState);
@@ -880,7 +880,7 @@ namespace BrainJump
                 ScreenManager.AudioManager.PlayCue("correct_sound");
             }
 
-            if (verthorzCorrectWindows == 18 && GAME_MODE.GM_IN_PLAY == gameMode.value)
+            if (verthorzCorrectWindows == MAX_ROWS + MAX_COLS && GAME_MODE.GM_IN_PLAY == gameMode.value)
             {
                 OnEndRoundSuccess();
             }
@@ -888,7 +888,7 @@ namespace BrainJump
 
         private void CreateGridSeperationSprite(Rectangle rect)
         {
-            SpriteCreation sprc = new SpriteCreation(new Vector2((float)rect.Left, (float)rect.Top),
+            SpriteCreation sprc = new SpriteCreation(new Vector2(rect.Left, rect.Top),
             Helper.NewSpriteStateVisible(),
             ScreenManager.TextureManager,
             ScreenManager.SmallFont,

@@ -39,7 +39,7 @@ namespace BrainJump
             float y = ScreenHelper.screenHeight*0.25f;
 
             SpriteCreation spritecreation = new SpriteCreation(
-                new Vector2((float)ScreenHelper.screenWidth*0.74f, (float)ScreenHelper.screenHeight*0.52f),
+                new Vector2(ScreenHelper.screenWidth*0.74f, ScreenHelper.screenHeight*0.52f),
                 Helper.NewSpriteStateVisible(),
                 ScreenManager.TextureManager,
                 ScreenManager.SmallFont,
@@ -62,7 +62,7 @@ namespace BrainJump
                 ScreenManager.numPuzzlePictures,
                 ScreenManager.puzzlePicturePath
                 );
-            ((SpriteAnimated)spritePictureUnderlay).animationManager.SetAnimationSet(ScreenManager.Rand.Next(ScreenManager.numPuzzlePictures));
+            spritePictureUnderlay.animationManager.SetAnimationSet(ScreenManager.Rand.Next(ScreenManager.numPuzzlePictures));
 
             ScreenManager.SpriteManager.Add( spritePictureUnderlay );
 

@@ -89,8 +89,8 @@ namespace BrainJump
                         new StringWrapper("<undefined>"),// value by later check
                         textureCharSelectable,
                         1f,
-                        (int)textureCharSelectable.Width,
-                        (int)textureCharSelectable.Height);
+                        textureCharSelectable.Width,
+                        textureCharSelectable.Height);
 
 
                 if (null == spriteChoiceCorrect)
@@ -189,11 +189,11 @@ namespace BrainJump
                     ++numInstancesOfSpriteToRemember;
                 }
 
-                Microsoft.Xna.Framework.Graphics.Texture2D textureToRemember2 = ScreenManager.TextureManager.Get(ScreenManager.memoryGamePicturePath + ScreenManager.memoryGamePictureNames[differentSpriteTypesToRememberIndices[random]]);
+                Microsoft.Xna.Framework.Graphics.Texture2D textureToRemember = ScreenManager.TextureManager.Get(ScreenManager.memoryGamePicturePath + ScreenManager.memoryGamePictureNames[differentSpriteTypesToRememberIndices[random]]);
 
                 SpriteStatic spriteToRemember = new SpriteStatic(
                     spriteCreationPictureToRemember,
-                    textureToRemember2);
+                    textureToRemember);
 
                 spriteToRemember.drawSpriteWhenGamePaused = false;
 

@@ -51,7 +51,7 @@ namespace BrainJump
 
             Texture2D choiceShortTexture = ScreenManager.TextureManager.Get("choiceShort");
 
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < (int)ARITHMETIC_OPERATER_TYPE.AO_MAX; ++i)
             {
                 Vector2 position = new Vector2((3 != i) ? (ScreenHelper.screenWidth * 0.25f) + ((ScreenHelper.screenWidth * 0.25f) * i) : (ScreenHelper.screenWidth * 0.25f) + ((ScreenHelper.screenWidth * 0.25f) * 1.0f),
                     (1 == i) ? ScreenHelper.screenHeight * 0.8f
@@ -125,12 +125,12 @@ namespace BrainJump
 
             if ("" != questionString && gameMode.value == GAME_MODE.GM_IN_PLAY)
             {
-                this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.MenuFont, questionString, new Vector2(ScreenHelper.screenWidth / 2.0f, (float)ScreenHelper.screenHeight * 0.4f),
+                this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.MenuFont, questionString, new Vector2(ScreenHelper.screenWidth / 2.0f, ScreenHelper.screenHeight * 0.4f),
                     Color.White, 0, new Vector2(questionStringSize.X / 2.0f, questionStringSize.Y / 2.0f), this.ScreenManager.textScale, SpriteEffects.None, 0);
             }
             else if ("" != answerString)
             {
-                this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.MenuFont, answerString, new Vector2(ScreenHelper.screenWidth / 2.0f, (float)ScreenHelper.screenHeight * 0.4f),
+                this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.MenuFont, answerString, new Vector2(ScreenHelper.screenWidth / 2.0f, ScreenHelper.screenHeight * 0.4f),
                     Color.White, 0, new Vector2(answerStringSize.X / 2.0f, answerStringSize.Y / 2.0f), this.ScreenManager.textScale, SpriteEffects.None, 0);
             }
 
@@ -201,12 +201,12 @@ namespace BrainJump
             // Create an arithmetic problem
             List<int> arithmeticProblemOperands = new List<int>();
             int arithmeticProblemAnswer = 0;
-            ARITHMETIC_OPERATER_TYPE aritmeticOperaterType = ARITHMETIC_OPERATER_TYPE.AO_MAX;
+            ARITHMETIC_OPERATER_TYPE arithmeticOperatorType = ARITHMETIC_OPERATER_TYPE.AO_MAX;
 
             int operationCounter = 0;
             do
             {
-                CreateArithmeticProblem(ref arithmeticProblemOperands, ref aritmeticOperaterType,
+                CreateArithmeticProblem(ref arithmeticProblemOperands, ref arithmeticOperatorType,
                     ref arithmeticProblemAnswer);
 
                 operationCounter = 0;
@@ -227,7 +227,7 @@ namespace BrainJump
             questionStringSize = ScreenManager.BigFont.MeasureString(questionString);
 
             // Create the answer for the arithmetic operation
-            spriteChoiceCorrect = spriteChoices[(int)aritmeticOperaterType];
+            spriteChoiceCorrect = spriteChoices[(int)arithmeticOperatorType];
 
             // Create the string for the problem
             answerString = arithmeticProblemOperands[0] + " " + spriteChoiceCorrect + " " +

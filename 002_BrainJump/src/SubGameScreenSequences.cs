@@ -53,8 +53,8 @@ namespace BrainJump
                         new IntWrapper(-1),// value by later check
                         textureCharSelectable,
                         1f,
-                        (int)textureCharSelectable.Width,
-                        (int)textureCharSelectable.Height);
+                        textureCharSelectable.Width,
+                        textureCharSelectable.Height);
 
                 if (null == spriteChoiceCorrect)
                 {

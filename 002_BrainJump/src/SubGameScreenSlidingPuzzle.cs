@@ -77,8 +77,6 @@ namespace BrainJump
         {
             base.LoadContent();
 
-            Texture2D test = ScreenManager.TextureManager.Get(ScreenManager.puzzlePicturePath + "0");
-
             int questionIndex = ScreenManager.Rand.Next(BrainJump.ScreenManager.numPuzzlePictures);
             for (int i = 0; i < totalSpriteChoices; ++i)
             {
@@ -93,7 +91,7 @@ namespace BrainJump
 
                 SpriteSlidingPuzzle sprite = new SpriteSlidingPuzzle(sc, i, questionIndex, numRowsAndColumns, pictureScale, ScreenManager.puzzlePicturePath);
                 spriteChoices.Add(sprite);
-                ScreenManager.SpriteManager.Add((Sprite)sprite);
+                ScreenManager.SpriteManager.Add(sprite);
             }
             // last texture is functioning as the blank texture
             selectedEntry.value = (totalSpriteChoices-1); 

@@ -54,7 +54,7 @@ namespace BrainJump
             base.LoadContent();
 
             // "choice"
-            Texture2D questionMark = ScreenManager.TextureManager.Get("choiceLong");
+            Texture2D choiceTexture = ScreenManager.TextureManager.Get("choiceLong");
 
             // spell me this
             for (int j = 0; j < choicesPerWord; ++j)
@@ -68,7 +68,7 @@ namespace BrainJump
                     1000, ScreenManager.ColorWhiteSemiTransparent, ScreenManager.ColorWhiteSemiTransparent, SpriteCreation.DEFAULT_COLOR_TIME
                     );
                 var sprite = new SpriteTypeWrapper(spriteCreation,
-                    new StringWrapper("<undefined>"), questionMark, 1f, questionMark.Width, questionMark.Height);
+                    new StringWrapper("<undefined>"), choiceTexture, 1f, choiceTexture.Width, choiceTexture.Height);
 
                 if (null == spriteChoiceCorrect)
                 {
@@ -117,7 +117,7 @@ namespace BrainJump
             wordCorrect.assignment_equals(new StringWrapper(wordChoices[wordChoiceSet, answerIndex, 0]));
 
             // assign a correct word
-            int options = 3;
+            int options = choicesPerWord;
             int correctlySpeltChoice = ScreenManager.Rand.Next(options);
             for ( int i = 0; i < options; ++i)
             {

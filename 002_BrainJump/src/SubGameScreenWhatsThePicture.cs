@@ -319,7 +319,7 @@ namespace BrainJump
                     {
                         this.questionString = "What's this shape called?";
 
-                        (this.spritePicture as SpriteAnimated).animationManager.SetFrame(randomWordsIndex);
+                        this.spritePicture.animationManager.SetFrame(randomWordsIndex);
                         this.spritePicture.colorTarget.value = Color.White;
                         this.spritePicture.color.value = Color.White;
                         this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] = true;
@@ -334,7 +334,7 @@ namespace BrainJump
                     {
                         this.questionString = "What's this colour called?";
 
-                        (this.spritePicture as SpriteAnimated).animationManager.SetFrame(0);
+                        this.spritePicture.animationManager.SetFrame(0);
                         this.spritePicture.colorTarget.value = choiceColors[randomWordsIndex];
                         this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_VISIBLE] = true;
                         this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_HIGHLIGHTED] = true;

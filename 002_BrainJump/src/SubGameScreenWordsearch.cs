@@ -86,7 +86,7 @@ namespace BrainJump
                         1000, SpriteCreation.DEFAULT_COLOR_START, SpriteCreation.DEFAULT_COLOR_TARGET, SpriteCreation.DEFAULT_COLOR_TIME);
 
                     SpriteTypeWrapper sprite = new SpriteTypeWrapper(sc,
-                        new CharWrapper('_'),
+                        new CharWrapper(NULL_GRID_CHAR),
                         selectionTex, 1.0f, 80, 80);
 
                     spriteChoices.Add(sprite);
@@ -242,7 +242,7 @@ namespace BrainJump
                 wordIndex = ScreenManager.Rand.Next(wordsPerDifficulty);
                 // must be shorter than 8 characters, because that's the height of the grid
                 wordChoiceLength = wordChoices[wordChoiceSet, wordIndex, 0].Length;
-            } while ((wordIndicesSelected.Contains(wordIndex) == true || wordChoiceLength >= 8) && --triesLeft != 0);
+            } while ((wordIndicesSelected.Contains(wordIndex) == true || wordChoiceLength >= spriteChoicesPerRow) && --triesLeft != 0);
 
             if (triesLeft != 0)
             {
@@ -438,7 +438,7 @@ namespace BrainJump
                 {
                     if (NULL_GRID_CHAR == element.value().value_as_char())
                     {
-                        element.value().assignment_equals(new CharWrapper((char)(97 + ScreenManager.Rand.Next(26))));
+                        element.value().assignment_equals(new CharWrapper((char)('a' + ScreenManager.Rand.Next(26))));
                     }
                 }
                 return true;
