@@ -1154,14 +1154,14 @@ namespace BrainJump
 
             helpString.assignment_equals(new StringWrapper(""));
 
-            Texture2D background = ScreenManager.TextureManager.Get("choiceLong");
+            Texture2D choiceTexture = ScreenManager.TextureManager.Get("choiceLong");
 
             for (int iterator = 0; iterator < 3; ++iterator)
             {
                 Vector2 spritePosition = new Vector2(ScreenHelper.screenWidth * 0.25f + (iterator * ScreenHelper.screenWidth * 0.25f), iterator != 1 ? ScreenHelper.screenHeight * 0.65f : ScreenHelper.screenHeight * 0.8f);
 
                 SpriteCreation spriteCreationChoice = new SpriteCreation(spritePosition, Helper.NewSpriteStateSelectableAndVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.Black, SpriteCreation.DEFAULT_ALPHA_START, SpriteCreation.DEFAULT_ALPHA_TARGET, SpriteCreation.DEFAULT_ALPHA_TIME, SpriteCreation.DEFAULT_SCALE_START, SpriteCreation.DEFAULT_SCALE_TARGET, 1000, ScreenManager.ColorWhiteSemiTransparent, ScreenManager.ColorWhiteSemiTransparent, SpriteCreation.DEFAULT_COLOR_TIME);
-                SpriteTypeWrapper spriteChoice = new SpriteTypeWrapper(spriteCreationChoice, new StringWrapper("<undefined>"), background, 1.0f, background.Width, background.Height);
+                SpriteTypeWrapper spriteChoice = new SpriteTypeWrapper(spriteCreationChoice, new StringWrapper("<undefined>"), choiceTexture, 1.0f, choiceTexture.Width, choiceTexture.Height);
                 if (null == spriteChoiceCorrect)
                 {
                     spriteChoiceCorrect = spriteChoice;
@@ -1201,16 +1201,14 @@ namespace BrainJump
             int songMax = songsByYear[yearIndex].Length / 2;
 
             // choose a song that has valid length
-            const int SINGER_MAX_LENGTH = 18;
-            const int SONG_MAX_LENGTH = 25;
             int singerCorrect = -1;
             bool ok = false;
             do
             {
                 singerCorrect = ScreenManager.Rand.Next(songMax);
                 ok = true;
-                ok &= songsByYear[yearIndex][singerCorrect, 0].Length < SINGER_MAX_LENGTH;
-                ok &= songsByYear[yearIndex][singerCorrect, 1].Length < SONG_MAX_LENGTH;
+                ok &= songsByYear[yearIndex][singerCorrect, 0].Length < MAX_STR_LEN_WORD_CHOICE;
+                ok &= songsByYear[yearIndex][singerCorrect, 1].Length < MAX_STR_LEN_SONG_CHOICE;
             } while (!ok);
 
             List<int> singerChoices = new List<int>();
@@ -1226,7 +1224,7 @@ namespace BrainJump
                 {
                     if (!words.Contains(songWord))
                     {
-                        if (songWord.Length < SINGER_MAX_LENGTH)
+                        if (songWord.Length < MAX_STR_LEN_WORD_CHOICE)
                         {
                             singerChoices.Add(choice);
                             words.Add(songWord);

@@ -297,15 +297,15 @@ namespace BrainJump
             }
             int wordIndex;
 
-            bool flag;
+            bool reject;
             do
             {
                 wordIndex = ScreenManager.Rand.Next(wordsLeft);
                 wordChoiceSet = selectWordChoiceSet();
                 wordCorrect.value = wordChoices[wordChoiceSet, wordIndex, 0];
                 wordToFindLength.value = wordCorrect.value.Length;
-                flag = ((wordIndex == previousRoundAnswerIndex) || (wordIndicesSelected.Contains(wordIndex) || wordToFindLength.value >= MAX_WORD_TO_FIND_LENGTH));
-            } while (flag);
+                reject = ((wordIndex == previousRoundAnswerIndex) || (wordIndicesSelected.Contains(wordIndex) || wordToFindLength.value >= MAX_WORD_TO_FIND_LENGTH));
+            } while (reject);
 
             // update previous
             previousRoundAnswerIndex = wordIndex;
@@ -318,7 +318,7 @@ namespace BrainJump
             // clean up
             foreach (SpriteTypeWrapper spriteTypeWrapper in spriteWordToFind)
             {
-                ScreenManager.SpriteManager.Remove((Sprite)spriteTypeWrapper);
+                ScreenManager.SpriteManager.Remove(spriteTypeWrapper);
             }
             spriteWordToFind.Clear();
 
@@ -328,7 +328,7 @@ namespace BrainJump
                 Vector2 position = new Vector2(spriteWordToFindStartX + i * width, spriteWordToFindStartY);
                 Core.SpriteCreation sc = new Core.SpriteCreation(position, Core.Helper.NewSpriteStateVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.Black);
 
-                SpriteTypeWrapper sprite = new SpriteTypeWrapper(sc, new CharWrapper('_'), ScreenManager.TextureManager.Get("selectionSizeBox"), 1.0f, 80, 80);
+                SpriteTypeWrapper sprite = new SpriteTypeWrapper(sc, new CharWrapper(CHAR_NOT_FOUND), ScreenManager.TextureManager.Get("selectionSizeBox"), 1.0f, 80, 80);
                 
                 spriteWordToFind.Add(sprite);
                 ScreenManager.SpriteManager.Add(sprite);

@@ -43,10 +43,10 @@ namespace BrainJump
 
         public SubGameScreenMoney()
         {
-            initDenomionations();
+            initDenominations();
         }
 
-        void initDenomionations()
+        void initDenominations()
         {
             switch (OptionsMenuScreen.currentCurrency)
             {
@@ -257,9 +257,9 @@ namespace BrainJump
                 {
                     choices.Add(sum);
                 }
-            } while (choices.Count < 3);
+            } while (choices.Count < choicesPerWord);
 
-            int gotChoice = this.ScreenManager.Rand.Next(3);
+            int gotChoice = this.ScreenManager.Rand.Next(choicesPerWord);
 
             spriteChoiceCorrect = null;
             for (int i = 0; i < choices.Count; ++i)
@@ -290,7 +290,7 @@ namespace BrainJump
 
             if (DIFFICULTY.D_HARD == OptionsMenuScreen.currentDifficulty)
             {
-                string denomination = (int)OptionsMenuScreen.currentCurrency == (int)CURRENCY.C_DOLLAR ? " dollars" : (CURRENCY.C_STERLING == OptionsMenuScreen.currentCurrency ? " pounds" : " euros");
+                string denomination = OptionsMenuScreen.currentCurrency == CURRENCY.C_DOLLAR ? " dollars" : (CURRENCY.C_STERLING == OptionsMenuScreen.currentCurrency ? " pounds" : " euros");
                 questionString = "Subtract the amount from 20" + denomination;
                 questionStringSize = this.ScreenManager.MenuFont.MeasureString(questionString);
             }
