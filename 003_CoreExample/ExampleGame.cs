@@ -62,7 +62,7 @@ namespace CoreExample
         {
             Entity entity = EntityHelper.EntityCreateSprite(GameBase.TextureManager.Get("gradient"), new Vector2(100, 400 + 40 * (entities % 5)));
             GameBase.EntityComponentManager.Add("entity" + entities++, entity);
-            EntityHelper.EntityMoveToInterpolate(entity, 2000, new Vector2(1100, 400));
+            EntityHelper.EntityMoveToInterpolate(entity, 2000, new Vector2(1100, entity.position().Y));
             EntityHelper.EntityStartFlashing(entity, 500, 0);
         }
 

@@ -97,6 +97,7 @@ namespace BrainJump.Tests
                 Assert.IsType<ExampleMenuScreen>(game.Top);
                 game.Press(Keys.Enter);
                 Assert.IsType<MessageBoxScreen>(game.Top);
+                Assert.EndsWith("\nA button = ok\nB button = cancel", (string)typeof(MessageBoxScreen).GetField("message", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game.Top));
                 game.Press(Keys.Enter);
                 Assert.IsType<ExampleMenuScreen>(game.Top);
                 Assert.Equal("Accepted", game.Menu.answer);
@@ -161,7 +162,22 @@ namespace BrainJump.Tests
                 Assert.Equal(new Vector2(1100, 400), entity.position());
                 game.Step(10, 100);
                 Assert.Equal(new Vector2(1100, 400), entity.position());
+
+                // the next one starts a row lower and keeps to it; one long frame takes it all the way
+                game.Press(Keys.Enter);
+                game.Step(1, 2500);
+                Assert.Equal(new Vector2(1100, 440), entities["entity1"].position());
             }
+        }
+
+        // Conditions compare an int with a float as numbers; unsupported and out-of-range calls say so
+        [Fact]
+        public void IntComparesWithAFractionalFloatAndMisuseThrowsItsOwnKind()
+        {
+            Assert.False(new TypeWrapperEqual("", new IntWrapper(1), new FloatWrapper(1.5f)).isSatisfied());
+            Assert.True(new TypeWrapperLessThan("", new IntWrapper(1), new FloatWrapper(1.5f)).isSatisfied());
+            Assert.Throws<System.NotSupportedException>(() => new IntWrapper(1).value_as_string());
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => Helper.NewBitArrayWrapper(4, 4));
         }
 
         // A line move given a new destination on its way heads straight there; Clear empties the entity

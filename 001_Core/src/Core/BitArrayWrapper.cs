@@ -45,7 +45,7 @@ namespace Core
         {
             if (value.Count != val.Count)
             {
-                throw new ArgumentNullException("TypeWrapper: unsupported context");
+                throw new NotSupportedException("TypeWrapper: unsupported context");
             }
             return true;
         }

@@ -24,13 +24,13 @@ namespace Core
             gameTime = _gameTime;
             if (active)
             {
-                ElapsedGameTimeInMilliseconds = gameTime.ElapsedGameTime.Milliseconds;
+                ElapsedGameTimeInMilliseconds = (int)gameTime.ElapsedGameTime.TotalMilliseconds;
             }
             else
             {
                 ElapsedGameTimeInMilliseconds = 0;
             }
-            ElapsedTimeInMilliseconds = gameTime.ElapsedGameTime.Milliseconds;
+            ElapsedTimeInMilliseconds = (int)gameTime.ElapsedGameTime.TotalMilliseconds;
 
         }
 

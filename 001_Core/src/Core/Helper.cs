@@ -5,8 +5,8 @@ namespace Core
     {
         public static BitArrayWrapper NewBitArrayWrapper( int size, int index )
         {
-            if( ! ( index < size ) ) { throw new ArgumentNullException( "Helper.NewBitArrayWrapper index >= size" ); }
-            if( ! ( size > 0 ) )     { throw new ArgumentNullException( "Helper.NewBitArrayWrapper size <= 0" ); }            
+            if( ! ( index < size ) ) { throw new ArgumentOutOfRangeException( "index", "Helper.NewBitArrayWrapper index >= size" ); }
+            if( ! ( size > 0 ) )     { throw new ArgumentOutOfRangeException( "size", "Helper.NewBitArrayWrapper size <= 0" ); }            
             BitArrayWrapper bitArrayWrapper = new BitArrayWrapper( size );
             bitArrayWrapper.value.SetAll( false );
             bitArrayWrapper.value[ index ] = true;

@@ -101,7 +101,7 @@ namespace Core
         {
             if (buttonPressResetTimeInMs > 0)
             {
-                buttonPressResetTimeInMs = buttonPressResetTimeInMs - gameTime.ElapsedGameTime.Milliseconds;
+                buttonPressResetTimeInMs = buttonPressResetTimeInMs - (int)gameTime.ElapsedGameTime.TotalMilliseconds;
                 if (buttonPressResetTimeInMs < 0) { buttonPressResetTimeInMs = 0; }
             }
             //
@@ -271,7 +271,7 @@ namespace Core
 
         public bool IsSelectSelect(PlayerIndex? controllingPlayer, out PlayerIndex playerIndex)
         {
-            return IsNewKeyPress(Keys.A, controllingPlayer, out playerIndex) || IsNewButtonPress(Buttons.Back, controllingPlayer, out playerIndex);
+            return IsNewKeyPress(Keys.Back, controllingPlayer, out playerIndex) || IsNewButtonPress(Buttons.Back, controllingPlayer, out playerIndex);
         }
 
         public bool IsUp(PlayerIndex? controllingPlayer)

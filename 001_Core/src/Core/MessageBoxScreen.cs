@@ -32,7 +32,6 @@ namespace Core
         {
             timeToExit = _timeToExit;
             optionCancel = _optionCancel;
-            includeUsageText = false;
             const string usageTextCancel = "\nA button = ok\nB button = cancel";
             const string usageText = "\nA button = ok";
             string usage = optionCancel ? usageTextCancel : usageText;
@@ -83,7 +82,7 @@ namespace Core
             base.Update(gameTime);
             if (timeToExit != -1)
             {
-                timeToExit -= gameTime.ElapsedGameTime.Milliseconds;
+                timeToExit -= (int)gameTime.ElapsedGameTime.TotalMilliseconds;
                 if (timeToExit < 0)
                 {
                     ExitScreen();

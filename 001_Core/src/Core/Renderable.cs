@@ -395,7 +395,7 @@ namespace Core
         /* These are for the AI - we need object encapsulation */
         public virtual TypeWrapper value()
         {
-            throw (new ArgumentNullException("TypeWrapper: unsupported context"));
+            throw (new NotSupportedException("TypeWrapper: unsupported context"));
         }
 
         public override string ToString()

@@ -106,7 +106,7 @@ namespace Core
 
         public override TypeWrapper value()
         {
-            throw (new ArgumentNullException("TypeWrapper: unsupported context"));
+            throw (new NotSupportedException("TypeWrapper: unsupported context"));
         }
 
         public virtual Sprite.TYPE type()

@@ -40,7 +40,7 @@ namespace Core
 
         public override TypeWrapper value()
         {
-            throw (new ArgumentNullException("TypeWrapper: unsupported context"));
+            throw (new NotSupportedException("TypeWrapper: unsupported context"));
         }
 
         public override Sprite.TYPE type()

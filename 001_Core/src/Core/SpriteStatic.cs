@@ -54,12 +54,14 @@ namespace Core
 
         public override bool onPointInboundingRectangle(Point point)
         {
-            return new Rectangle((int)position.X, (int)position.Y, texture.Width, texture.Height).Contains(point);
+            // drawn centred on its position and scaled
+            Vector2 size = new Vector2(texture.Width * scale.value * ScreenHelper.screenScale.X, texture.Height * scale.value * ScreenHelper.screenScale.Y);
+            return new Rectangle((int)(position.X - size.X / 2), (int)(position.Y - size.Y / 2), (int)size.X, (int)size.Y).Contains(point);
         }
 
         public override TypeWrapper value()
         {
-            throw (new ArgumentNullException("TypeWrapper: unsupported context"));
+            throw (new NotSupportedException("TypeWrapper: unsupported context"));
         }
 
         public override TYPE type()

@@ -9,36 +9,36 @@ namespace Core
         // Core
         public          virtual TYPE_WRAPPER_TYPE   type()                                   { return TYPE_WRAPPER_TYPE.TWT_MAX; }
         public          virtual bool                is_compatible_with( TypeWrapper rhs )   { return type() == rhs.type(); }
-        public          virtual bool                or( TypeWrapper rhs )                   { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual bool                not( TypeWrapper rhs )                  { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                or( TypeWrapper rhs )                   { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                not( TypeWrapper rhs )                  { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
         // Conditions
-        public          virtual bool                is_equal( TypeWrapper rhs )             { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual bool                is_greater_than( TypeWrapper rhs )      { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual bool                is_less_than( TypeWrapper rhs )         { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual bool                contains( TypeWrapper rhs )             { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                is_equal( TypeWrapper rhs )             { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                is_greater_than( TypeWrapper rhs )      { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                is_less_than( TypeWrapper rhs )         { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                contains( TypeWrapper rhs )             { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
         // Getters
-        public          virtual int                     value_as_int()                      { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual bool                    value_as_bool()                     { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual float                   value_as_float()                    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual char                    value_as_char()                     { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual string                  value_as_string()                   { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Vector2                 value_as_Vector2()                  { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Vector3                 value_as_Vector3()                  { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Point                   value_as_Point()                    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Rectangle               value_as_Rectangle()                { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Sprite                  value_as_Sprite()                   { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual List<int>               value_as_List_int()                 { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual List<Sprite>            value_as_List_Sprite()              { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual GAME_MODE               value_as_game_mode()                { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual BitArray                value_as_BitArray()                 { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual Color                   value_as_Color()                    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
+        public          virtual int                     value_as_int()                      { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual bool                    value_as_bool()                     { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual float                   value_as_float()                    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual char                    value_as_char()                     { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual string                  value_as_string()                   { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Vector2                 value_as_Vector2()                  { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Vector3                 value_as_Vector3()                  { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Point                   value_as_Point()                    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Rectangle               value_as_Rectangle()                { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Sprite                  value_as_Sprite()                   { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual List<int>               value_as_List_int()                 { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual List<Sprite>            value_as_List_Sprite()              { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual GAME_MODE               value_as_game_mode()                { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual BitArray                value_as_BitArray()                 { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual Color                   value_as_Color()                    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
         // Actions
-        public          virtual void                assignment_equals( TypeWrapper rhs )    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual void                assignment_or(     TypeWrapper rhs )    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual void                assignment_add( TypeWrapper rhs )       { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual void                assignment_subtract( TypeWrapper rhs )  { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual void                assignment_multiply( TypeWrapper rhs )  { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
-        public          virtual void                assignment_divide( TypeWrapper rhs )    { throw new ArgumentNullException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_equals( TypeWrapper rhs )    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_or(     TypeWrapper rhs )    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_add( TypeWrapper rhs )       { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_subtract( TypeWrapper rhs )  { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_multiply( TypeWrapper rhs )  { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
+        public          virtual void                assignment_divide( TypeWrapper rhs )    { throw new NotSupportedException( "TypeWrapper: unsupported context" ); }
     }
     // Array
     public class TypeWrapperList : List<TypeWrapper> { }
@@ -79,9 +79,9 @@ namespace Core
         public override int                 value_as_int()          { return value; }
         public override float               value_as_float()        { return value; }
         public override bool                value_as_bool()         { return ( 0 == value ? false : true ); }
-        public override bool                is_equal( TypeWrapper rhs ) { return this.value == rhs.value_as_int(); }
-        public override bool                is_greater_than( TypeWrapper rhs ) { return this.value > rhs.value_as_int(); }
-        public override bool                is_less_than( TypeWrapper rhs )    { return this.value < rhs.value_as_int(); }
+        public override bool                is_equal( TypeWrapper rhs ) { return this.value == rhs.value_as_float(); }
+        public override bool                is_greater_than( TypeWrapper rhs ) { return this.value > rhs.value_as_float(); }
+        public override bool                is_less_than( TypeWrapper rhs )    { return this.value < rhs.value_as_float(); }
         public override void                assignment_equals( TypeWrapper rhs ) { this.value = rhs.value_as_int(); }
         public override void                assignment_add( TypeWrapper rhs ) { this.value += rhs.value_as_int(); }
         public override void                assignment_subtract( TypeWrapper rhs ) { this.value -= rhs.value_as_int(); }

@@ -68,7 +68,7 @@ namespace Core
                 if (animation != currentAnimation)
                 {
                     currentAnimation = animation;
-                    currentFrame = currentAnimation.frameStart;
+                    currentFrame = null != currentAnimation ? currentAnimation.frameStart : 0;
                     currentFrameTime = 0;
                 }
             }
@@ -84,7 +84,7 @@ namespace Core
                 {
                     if (0 != currentAnimation.frameDirection)
                     {
-                        currentFrameTime -= gameTime.ElapsedGameTime.Milliseconds;
+                        currentFrameTime -= (int)gameTime.ElapsedGameTime.TotalMilliseconds;
                         if (!(currentFrameTime > 0))
                         {
                             // progress in time

@@ -72,7 +72,7 @@ namespace Core
                     target = varStartPoint;
                     startPoint = varTarget;
                 }
-                timeMS += gameTime.ElapsedGameTime.Milliseconds;
+                timeMS += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
                 float lerp = (float)timeMS / (float)durationMS;
                 if (lerp >= 1)
                 {

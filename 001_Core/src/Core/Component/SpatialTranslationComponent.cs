@@ -19,22 +19,22 @@ namespace Core
 
             public virtual void SetDestination(Vector2 dest)
             {
-                throw new System.ArgumentNullException("SpatialTranslation2DMoveBaseComponent:SetDestination() : unsupported context");
+                throw new System.NotSupportedException("SpatialTranslation2DMoveBaseComponent:SetDestination() : unsupported context");
             }
 
             public virtual void SetDirection(Vector2 dir)
             {
-                throw new System.ArgumentNullException("SpatialTranslation2DMoveBaseComponent:SetDirection() : unsupported context");
+                throw new System.NotSupportedException("SpatialTranslation2DMoveBaseComponent:SetDirection() : unsupported context");
             }
 
             public virtual void SetSpeed(float _speed)
             {
-                throw new System.ArgumentNullException("SpatialTranslation2DMoveBaseComponent:SetSpeed() : unsupported context");
+                throw new System.NotSupportedException("SpatialTranslation2DMoveBaseComponent:SetSpeed() : unsupported context");
             }
 
             public virtual void SetSpeed(Vector2 _speed)
             {
-                throw new System.ArgumentNullException("SpatialTranslation2DMoveBaseComponent:SetSpeed() : unsupported context");
+                throw new System.NotSupportedException("SpatialTranslation2DMoveBaseComponent:SetSpeed() : unsupported context");
             }
         }
 
