@@ -190,6 +190,7 @@ namespace BrainJump {
                 timeToExit -= gameModelTime.ElapsedTimeInMilliseconds;
 
                 if (timeToExit < 0) {
+                    RemoveXBoxControls();
                     ExitScreen();
                 }
             } else {

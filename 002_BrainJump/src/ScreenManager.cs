@@ -573,8 +573,6 @@ namespace BrainJump
                         // if device ready
                         if (saveDevice.IsReady)
                         {
-                            timeToSave = false;
-
                             // save game
                             saveDevice.Save(storageContainerName, storageFileName, stream =>
                             {
@@ -603,6 +601,8 @@ namespace BrainJump
                                     }
                                 }
                             });
+                            // only once it is written: a save that fails is tried again
+                            timeToSave = false;
                         }
                     }
                     catch
@@ -807,7 +807,7 @@ namespace BrainJump
             if (str != "")
             {
                 subGameMenuScreenInfoString.assignment_equals(new StringWrapper(str));
-                subGameMenuScreenInfoStringSize = MenuFont.MeasureString(str);
+                subGameMenuScreenInfoStringSize = SmallFont.MeasureString(str);
                 subGameMenuScreenInfoCreateCondition = true;
             }
         }

@@ -568,7 +568,7 @@ namespace BrainJump
         {
             foreach (ScoreChange item in scoreChangeList)
             {
-                ScorechangeStringSize = ScreenManager.MenuFont.MeasureString(item.str);
+                ScorechangeStringSize = ScreenManager.SmallFont.MeasureString(item.str);
                 spriteBatch.DrawString(ScreenManager.SmallFont, item.str, new Vector2(item.position.X + (int)item.x_offset, item.position.Y), item.color * item.alpha, 0.0f, new Vector2(ScorechangeStringSize.X / 2, ScorechangeStringSize.Y / 2), 1.0f, SpriteEffects.None, 0.0f);
             }
         }
@@ -591,7 +591,7 @@ namespace BrainJump
                     ScreenManager.ConditionManager.Add(delayUntilRemovePackage);
 
                     ConditionPackage removeOnButtonPressPackage = new ConditionPackage("click past help string");
-                    removeOnButtonPressPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("SELECT_A?", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XBOX_CONTROLLER_BUTTON.XBOX_B)));
+                    removeOnButtonPressPackage.conditionsContainer.conditions.Add(new TypeWrapperOr("SELECT_A?", ScreenManager.InputState.CurrentUIState(), Helper.NewBitArrayWrapper((int)XBOX_CONTROLLER_BUTTON.XBOX_MAX, (int)XBOX_CONTROLLER_BUTTON.XBOX_A)));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(helpString, new StringWrapper("")));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionAssignmentEquals(acceptDPad, new IntWrapper(1)));
                     removeOnButtonPressPackage.actionsContainer.actions.Add(new ActionDeleteOnExecute());
@@ -670,8 +670,6 @@ namespace BrainJump
         // derived classes need to call this function first if they override it
         protected virtual void OnStartRound()
         {
-            saveGameData.roundsStarted++;
-
             if (timeBar == null)
             {
                 CreateTimeBar();

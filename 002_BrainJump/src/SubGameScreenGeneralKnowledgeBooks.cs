@@ -141,7 +141,7 @@ namespace BrainJump
 
                 {"Mr Norris Changes Trains","Christopher Isherwood"},
 
-                {"The Mighty Walzer Howard","Jacobson"},
+                {"The Mighty Walzer","Howard Jacobson"},
 
                 {"Pictures from an Institution","Randall Jarrell"},
 
@@ -495,7 +495,7 @@ namespace BrainJump
                 {"Dissolution","CJ Sansom"},
 
                 {"Whose Body?","Dorothy L Sayers"},
-                {"Murder Must Advertise","Dorothy Le Sayers"},
+                {"Murder Must Advertise","Dorothy L Sayers"},
 
                 {"The Madman of Bergerac","Georges Simenon"},
                 {"The Blue Room","Georges Simenon"},
@@ -639,7 +639,7 @@ namespace BrainJump
 
                 {"The Old Man and the Sea","Ernest Hemingway"},
 
-                {"Steppenwolf","Herman Hesse"},
+                {"Steppenwolf","Hermann Hesse"},
                 {"Narziss and Goldmund","Hermann Hesse"},
 
                 {"The Three Paradoxes","Paul Hornschemeier"},
@@ -735,7 +735,7 @@ namespace BrainJump
 
                 {"Call it Sleep","Henry Roth"},
 
-                {"Julie","ou la Nouvelle Heloise"},
+                {"Julie, ou la Nouvelle Heloise","Jean-Jacques Rousseau"},
 
                 {"The God of Small Things","Arundhati Roy"},
 
@@ -834,7 +834,7 @@ namespace BrainJump
                 {"My Antonia","Willa Cather"},
                 {"A Lost Lady","Willa Cather"},
                 {"Claudine a l'ecole","Sidonie-Gabrielle Colette"},
-                {"Cheri","Sidonie-Gabrielle Collette"},
+                {"Cheri","Sidonie-Gabrielle Colette"},
                 {"Victory: An Island Tale","Joseph Conrad"},
                 {"The Princess of Cleves","Madame de Lafayette"},
                 {"The Parasites","Daphne du Maurier"},
@@ -898,7 +898,7 @@ namespace BrainJump
                 {"A Heart So White","Javier Marias"},
                 {"Love in the Time of Cholera","Gabriel Garcia Marquez"},
                 {"Of Human Bondage","Somerset Maugham"},
-                {"So Long","See you Tomorrow"},
+                {"So Long, See You Tomorrow","William Maxwell"},
                 {"The Heart is a Lonely Hunter","Carson McCullers"},
                 {"Atonement","Ian McEwan"},
                 {"The Child in Time","Ian McEwan"},
@@ -910,7 +910,7 @@ namespace BrainJump
                 {"Love in a Cold Climate","Nancy Mitford"},
                 {"Arturo's Island","Elsa Morante"},
                 {"Norwegian Wood","Haruki Murakami"},
-                {"Lolita","or the Confessions of a White Widowed Male"},
+                {"Lolita","Vladimir Nabokov"},
                 {"The Painter of Signs","RK Narayan"},
                 {"Delta of Venus","Anais Nin"},
                 {"All Souls Day","Cees Nooteboom"},
@@ -928,7 +928,7 @@ namespace BrainJump
                 {"A Sport and a Passtime","James Salter"},
                 {"The Reader","Benhardq Schlink"},
                 {"The Reluctant Orphan","Aara Seale"},
-                {"Love Story","Eric Segal"},
+                {"Love Story","Erich Segal"},
                 {"At Grand Central Station I Sat Down and Wept","Elizabeth Smart"},
                 {"I Capture the Castle","Dodie Smith"},
                 {"The Map of Love","Ahdaf Soueif"},
@@ -956,7 +956,7 @@ namespace BrainJump
                 {"Crash","JG Ballard"},
                 {"Millennium People","JG Ballard"},
                 {"The Wasp Factory","Iain Banks"},
-                {"Consider Phlebas","Iain M Banks"},
+                {"Consider Phlebas","Iain Banks"},
                 {"Weaveworld","Clive Barker"},
                 {"Darkmans","Nicola Barker"},
                 {"The Time Ships","Stephen Baxter"},
@@ -1004,8 +1004,8 @@ namespace BrainJump
                 {"Light","M John Harrison"},
                 {"The House of the Seven Gables","Nathaniel Hawthorne"},
                 {"Stranger in a Strange Land","Robert A Heinlein"},
-                {"Dune","Frank L Herbert"},
-                {"The Glass Bead Game","Herman Hesse"},
+                {"Dune","Frank Herbert"},
+                {"The Glass Bead Game","Hermann Hesse"},
                 {"Riddley Walker","Russell Hoban"},
                 {"The Private Memoirs and Confessions of a Justified Sinner","James Hogg"},
                 {"Atomised","Michel Houellebecq"},
@@ -1116,7 +1116,7 @@ namespace BrainJump
                 {"The Kingdom of this World", "Alejo Carpentier"},
                 {"What a Carve Up!", "Jonathan Coe"},
                 {"Disgrace", "JM Coetzee"},
-                {"Waiting for the Barbarians", "JM Coeztee"},
+                {"Waiting for the Barbarians", "JM Coetzee"},
                 {"Microserfs", "Douglas Coupland"},
                 {"Moll Flanders", "Daniel Defoe"},
                 {"Underworld", "Don DeLillo"},
@@ -1134,7 +1134,7 @@ namespace BrainJump
                 {"Notes from the Underground",	"Fyodor Dostoevsky"},
                 {"The Idiot",	"Fyodor Dostoevsky"},
                 {"USA",	"John Dos Passos"},
-                {"Sister Carrie", "Theodor Dreiser"},
+                {"Sister Carrie", "Theodore Dreiser"},
                 {"Castle Rackrent", "Maria Edgeworth"},
                 {"Middlemarch",	"George Eliot"},
                 {"Silas Marner",	"George Eliot"},
@@ -1161,7 +1161,7 @@ namespace BrainJump
                 {"Les Miserables", "Victor Hugo"},
                 {"Goodbye to Berlin", "Christopher Isherwood"},
                 {"Chronicle in Stone", "Ismael Kadare"},
-                {"How Late it Was",	"How Late"},
+                {"How Late it Was, How Late",	"James Kelman"},
                 {"The Leopard", "Giuseppi di Lampedusa"},
                 {"A Girl in Winter", "Philip Larkin"},
                 {"Passing", "Nella Larsen"},
@@ -1185,7 +1185,7 @@ namespace BrainJump
                 {"Personality", "Andrew O'Hagan"},
                 {"Animal Farm", "George Orwell"},
                 {"The Ragazzi Pier", "Paolo Pasolini"},
-                {"Cry", "the Beloved Country"},
+                {"Cry, the Beloved Country", "Alan Paton"},
                 {"The Moon and the Bonfire", "Cesare Pavese"},
                 {"GB84", "David Peace"},
                 {"Headlong Hall", "Thomas Love Peacock"},
@@ -1304,7 +1304,7 @@ namespace BrainJump
                 {"Fortunes of War", "Olivia Manning"},
                 {"One Hundred Years of Solitude", "Gabriel Garcia Marquez"},
                 {"The Children of the New Forest", "Frederick Marryat"},
-                {"Moby-Dick or", "The Whale"},
+                {"Moby-Dick or, The Whale", "Herman Melville"},
                 {"Tales of the South Pacific", "James Michener"},
                 {"The Cruel Sea", "Nicholas Monsarrat"},
                 {"History", "Elsa Morante"},
@@ -1337,7 +1337,7 @@ namespace BrainJump
                 {"A Town Like Alice", "Nevil Shute"},
                 {"Maus", "Art Spiegelman"},
                 {"The Charterhouse of Parma", "Stendhal"},
-                {"Cryptonomicon", "Neil Stephenson"},
+                {"Cryptonomicon", "Neal Stephenson"},
                 {"A Sentimental Journey", "Lawrence Sterne"},
                 {"Kidnapped", "Robert Louis Stevenson"},
                 {"Treasure Island", "Robert Louis Stevenson"},

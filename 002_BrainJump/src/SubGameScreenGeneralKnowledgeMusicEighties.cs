@@ -12,7 +12,7 @@ namespace BrainJump
         private string[,] songChoicesYear1 = {
             {"Air Supply","Lost In Love"},
             {"Air Supply", "All Out Of Love"},
-            {"AIr Supply", "Every Woman In The World"},
+            {"Air Supply", "Every Woman In The World"},
             {"Ambrosia", "Biggest Part Of Me"},
             {"Ambrosia", "You're The Only Woman (You And I)"},
             {"Pat Benatar", "Hit Me With Your Best Shot"},
@@ -1345,7 +1345,9 @@ namespace BrainJump
             {
                 int songCurrent = ScreenManager.Rand.Next(songCountTotal);
                 string songCurrentStr = songsByYear[yearCurrent][songCurrent, 0];
-                if (false == songChoicesIndices.Contains(songCurrent) && false == songChoicesStr.Contains(songCurrentStr) && songCurrentStr.Length < MAX_STR_LEN_WORD_CHOICE)
+                // another artist of the same song title would be right too
+                if (false == songChoicesIndices.Contains(songCurrent) && false == songChoicesStr.Contains(songCurrentStr) && songCurrentStr.Length < MAX_STR_LEN_WORD_CHOICE &&
+                    false == songsByYear[yearCurrent][songCurrent, 1].Equals(songsByYear[yearCurrent][songCorrectIndex, 1], StringComparison.OrdinalIgnoreCase))
             {
                 songChoicesIndices.Add(songCurrent);
                     songChoicesStr.Add(songCurrentStr);

@@ -199,7 +199,7 @@ namespace BrainJump
                                                { "Daniel Bedingfield", "Gotta Get Thru This" },
                                                { "Big Tymers", "Still Fly" },
                                                { "Mary J. Blige", "No More Drama" },
-                                               { "Blurry", "Puddle Of Mudd " },
+                                               { "Puddle Of Mudd", "Blurry" },
                                                { "Michelle Branch", "All You Wanted" },
                                                { "Brandy", "What About Us" },
                                                { "Brandy", "Full Moon" },
@@ -530,7 +530,7 @@ namespace BrainJump
                                                { "Trillville Featuring Cutty", "Some Cut" },
                                                { "Trina Featuring Kelly Rowland", "Here We Go" },
                                                { "Twista Featuring Trey Songz", "Girl Tonite" },
-                                               { "Carrie Underwood", "Inside YOur Heaven" },
+                                               { "Carrie Underwood", "Inside Your Heaven" },
                                                { "Usher", "Caught Up" },
                                                { "Brooke Valentine Featuring Lil Jon & Big Boi", "Girlfight" },
                                                { "Bobby Valentino", "Slow Down" },
@@ -652,7 +652,7 @@ namespace BrainJump
                                                { "Beyonce & Shakira", "Beautiful Liar" },
                                                { "Corbin Bleu", "Push It To The Limit" },
                                                { "Mary J. Blige", "Just Fine" },
-                                               { "Boston", "Augustana" },
+                                               { "Augustana", "Boston" },
                                                { "Chris Brown", "With You" },
                                                { "Michael Buble", "Everything" },
                                                { "Colbie Cayat", "Bubbly" },
@@ -689,7 +689,7 @@ namespace BrainJump
                                                { "Maroon 5", "Wake Up Call" },
                                                { "matchbox twenty", "How Far We've Come" },
                                                { "John Mayer", "Waiting On The World To Change" },
-                                               { "Tim McGraw", "Taylor Swift" },
+                                               { "Taylor Swift", "Tim McGraw" },
                                                { "Tim McGraw", "Last Dollar (Fly Away)" },
                                                { "Mims", "This Is Why I'm Hot" },
                                                { "Nickelback", "If Everyone Cared" },
@@ -905,8 +905,8 @@ namespace BrainJump
                                                 { "Sean Kingston", "Fire Burning" },
                                                 { "Lady Antebellum", "I Run To You" },
                                                 { "Lady Antebellum", "Need You Now" },
-                                                { "Lady GaGa", "Poker Face" },
-                                                { "Lady GaGa", "LoveGame" },
+                                                { "Lady Gaga", "Poker Face" },
+                                                { "Lady Gaga", "LoveGame" },
                                                 { "Lady Gaga", "Paparazzi" },
                                                 { "Lady Gaga", "Bad Romance" },
                                                 { "Adam Lambert", "Time For Miracles" },
@@ -1220,7 +1220,8 @@ namespace BrainJump
             {
                 int choice = ScreenManager.Rand.Next(songMax);
                 string songWord = songsByYear[yearIndex][choice, 0];
-                if (!singerChoices.Contains(choice))
+                // another artist of the same song title would be right too
+                if (!singerChoices.Contains(choice) && !songsByYear[yearIndex][choice, 1].Equals(songsByYear[yearIndex][singerCorrect, 1], StringComparison.OrdinalIgnoreCase))
                 {
                     if (!words.Contains(songWord))
                     {

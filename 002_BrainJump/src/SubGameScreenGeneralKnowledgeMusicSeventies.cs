@@ -1169,7 +1169,7 @@ namespace BrainJump
                                         {"Barbra Streisand & Donna Summer","No More Tears (Enough Is Enough)"},
                                         {"Styx","Babe"},
                                         {"Donna Summer","Heaven Knows"},
-                                        {"Donna Summer ","Hot Stuff"},
+                                        {"Donna Summer","Hot Stuff"},
                                         {"Donna Summer","Bad Girls"},
                                         {"Donna Summer","Dim All The Lights"},
                                         {"Supertramp","The Logical Song"},
@@ -1311,7 +1311,9 @@ namespace BrainJump
             {
                 index2 = ScreenManager.Rand.Next(numberOfSongsForYearSelected);
                 word = songsByYear[yearSelected][index2, 0];
-                if (!indices.Contains(index2) && !wordChoices.Contains(word) && word.Length < MAX_STR_LEN_WORD_CHOICE)
+                // another artist of the same song title would be right too
+                if (!indices.Contains(index2) && !wordChoices.Contains(word) && word.Length < MAX_STR_LEN_WORD_CHOICE &&
+                    !songsByYear[yearSelected][index2, 1].Equals(songsByYear[yearSelected][index, 1], StringComparison.OrdinalIgnoreCase))
                 {
                     indices.Add(index2);
                     wordChoices.Add(word);

@@ -122,6 +122,7 @@ namespace BrainJump
                             // unselect the tiles
                             sprites[0].alphaTarget.value = 0;
                             sprites[1].alphaTarget.value = 0;
+                            havePlayedCue = false;
                         }
                         else if (1 == acceptDPad.value)
                         {

@@ -149,7 +149,7 @@ namespace BrainJump
                         seed = DateTime.Now.Millisecond;
                         ran = new Random(seed);
 
-                        ramSet = ran.Next(1, 9);
+                        ramSet = ran.Next(0, 9);
 
                         // check range against maximum value in range
                         ramSetRow = _setRowPosition[ramSetNo] + unMaskTestRow[ramSet];

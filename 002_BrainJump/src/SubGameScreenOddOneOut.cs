@@ -148,7 +148,7 @@ namespace BrainJump
             { 
                 // SpriteStatic
                 Vector2             pos = spritePositionFromIndex(i);
-                Core.SpriteCreation sc  = new Core.SpriteCreation(pos, Core.Helper.NewSpriteStateSelectableAndVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.Black, 0, Core.SpriteCreation.DEFAULT_ALPHA_TARGET, Core.SpriteCreation.DEFAULT_ALPHA_TIME, Core.SpriteCreation.DEFAULT_SCALE_TARGET, Core.SpriteCreation.DEFAULT_SCALE_TARGET, Core.SpriteCreation.DEFAULT_SCALE_TIME, Core.SpriteCreation.DEFAULT_COLOR_START, Core.SpriteCreation.DEFAULT_COLOR_TARGET, Core.SpriteCreation.DEFAULT_COLOR_TIME);
+                Core.SpriteCreation sc  = new Core.SpriteCreation(pos, Core.Helper.NewSpriteStateSelectableAndVisible(), ScreenManager.TextureManager, ScreenManager.SmallFont, Color.Black, 0, Core.SpriteCreation.DEFAULT_ALPHA_TARGET, Core.SpriteCreation.DEFAULT_ALPHA_TIME, Core.SpriteCreation.DEFAULT_SCALE_START, Core.SpriteCreation.DEFAULT_SCALE_TARGET, Core.SpriteCreation.DEFAULT_SCALE_TIME, Core.SpriteCreation.DEFAULT_COLOR_START, Core.SpriteCreation.DEFAULT_COLOR_TARGET, Core.SpriteCreation.DEFAULT_COLOR_TIME);
 
                 Texture2D tex        = ScreenManager.TextureManager.Get(ScreenManager.oddOneOutPicturePath + picSetNum.ToString() + "_" + pictureNums[i].ToString());
                 SpriteStatic spritePicture = new SpriteStatic(sc, tex);

@@ -326,7 +326,7 @@ namespace BrainJump
                         this.spritePicture.spriteState.value[(int)SPRITE_STATE.SS_HIGHLIGHTED] = false;
 
                         this.shapeDescriptionString = this.choiceShapeDescriptions[randomWordsIndex];
-                        this.shapeDescriptionStringSize = this.ScreenManager.SmallFont.MeasureString(this.shapeDescriptionString);
+                        this.shapeDescriptionStringSize = this.ScreenManager.MenuFont.MeasureString(this.shapeDescriptionString);
 
                     }
                     break;
@@ -358,7 +358,7 @@ namespace BrainJump
             }
             this.questionStringSize = this.ScreenManager.MenuFont.MeasureString(this.questionString);
             
-            this.spritePictureStringSize = this.ScreenManager.MenuFont.MeasureString(this.wordCorrect.value_as_string());
+            this.spritePictureStringSize = this.ScreenManager.BigFont.MeasureString(this.numberFromString(this.wordCorrect.value_as_string()).ToString());
 
             this.displayshapeDescriptionString.value = 0;
         }

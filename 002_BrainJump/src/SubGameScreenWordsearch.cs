@@ -137,7 +137,10 @@ namespace BrainJump
                                 for(int k = 0; k < gridWord.str.Length; ++k)
                                 {
                                     SpriteTypeWrapper gridSpriteInWord = getGridSprite(gridWord.startX + k * gridWord.dirX, gridWord.startY + k * gridWord.dirY);
-                                    Helper.SetSpriteStateSelectedAndVisible(gridSpriteInWord.spriteState);
+                                    // a letter where another word still to find starts stays selectable
+                                    int startOfWord = getGridWordIndex(gridWord.startX + k * gridWord.dirX, gridWord.startY + k * gridWord.dirY);
+                                    if (-1 == startOfWord || gridWords[startOfWord].found)
+                                        Helper.SetSpriteStateSelectedAndVisible(gridSpriteInWord.spriteState);
                                     gridSpriteInWord.color.value = Color.White;
                                     gridSpriteInWord.colorTarget.value = ScreenManager.ColorCorrect;
                                     gridSpriteInWord.colorTimeInMS.value = k * 150;
@@ -305,6 +308,7 @@ namespace BrainJump
                 }
 
                 // randomise the direction that the word will be printed
+                dx = dy = 0;
                 switch (ScreenManager.Rand.Next(maxDirections))
                 {
                     case 0: dx = 1; break;

@@ -99,10 +99,16 @@ namespace BrainJump.Tests
             {
                 game.Press(Keys.Enter);
                 game.ScreenManager.saveGameData[2][5].highScore = 77;
+                // a file where the save folder goes: the first save fails, and is tried again once it can be written
+                string container = Path.GetDirectoryName(ScoresFile);
+                Directory.CreateDirectory(Path.GetDirectoryName(container));
+                File.WriteAllText(container, "");
                 game.Choose(Options);
                 ChangeOption(game, Difficulty);
-                ChangeOption(game, Music);
+                File.Delete(container);
+                game.Step(2);
                 Assert.True(File.Exists(ScoresFile));
+                ChangeOption(game, Music);
             }
 
             using (GameDriver game = new GameDriver(0, false))

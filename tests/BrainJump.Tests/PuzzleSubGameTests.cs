@@ -104,12 +104,34 @@ namespace BrainJump.Tests
             }
         }
 
+        // Seeded from the sub-game menu on: 21 has a word try a second place, 41 a word run over the first word's start
+        static SubGameScreen OpenWordsearch(GameDriver game, int seed)
+        {
+            game.OpenSubGameMenu();
+            typeof(ScreenManager).GetField("rand", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(game.ScreenManager, new Random(seed));
+            return game.OpenSubGame(6);
+        }
+
         [Fact]
         public void WordsearchWrongLetterCostsOnceEachWordFoundByItsFirstLetter()
         {
+            // on easy the words run straight, also one that had to try a second place; A clicks past the help text
             using (GameDriver game = new GameDriver())
             {
-                SubGameScreen screen = Open(game, 6);
+                SubGameScreen screen = OpenWordsearch(game, 21);
+                IList words = GameDriver.Field<IList>(screen, "gridWords");
+                Assert.All(words.Cast<object>(), w => Assert.True(GameDriver.Field<int>(w, "dirX") == 0 || GameDriver.Field<int>(w, "dirY") == 0));
+                Assert.True(game.StepUntil(() => screen.gameMode.value == GAME_MODE.GM_IN_PLAY));
+                Assert.NotEqual("", GameDriver.Field<StringWrapper>(screen, "helpString").value);
+                game.Press(Keys.A);
+                Assert.True(Quiz.InPlayNoChoices(screen));
+            }
+
+            using (GameDriver game = new GameDriver())
+            {
+                SubGameScreen screen = OpenWordsearch(game, 41);
+                Assert.True(game.StepUntil(() => Quiz.InPlayNoChoices(screen), 200, 100));
                 IList words = GameDriver.Field<IList>(screen, "gridWords");
                 List<int> starts = words.Cast<object>().Select(w => GameDriver.Field<int>(w, "startX") + 8 * GameDriver.Field<int>(w, "startY")).ToList();
 
@@ -120,7 +142,7 @@ namespace BrainJump.Tests
                 game.Step(30);
                 Assert.InRange(Quiz.Value(screen, "roundScore"), before - 2500 - 1000, before - 2500);
 
-                foreach (int start in starts)
+                foreach (int start in Enumerable.Reverse(starts))   // the last placed first: it runs over the first one's start
                 {
                     MoveTo(game, screen, start, 8);
                     game.Press(Keys.A);
@@ -195,12 +217,16 @@ namespace BrainJump.Tests
                 Assert.Equal(1, Quiz.Value(screen, "anyWrongAnswers"));
                 game.Wait(2100);
 
+                // the first tile of each pair clicks, after a right pair as after a wrong one
+                var cues = GameDriver.Field<Dictionary<string, Microsoft.Xna.Framework.Audio.Cue>>(game.ScreenManager.AudioManager, "cuesPlayed");
                 foreach (var pair in Enumerable.Range(0, tiles.Count).GroupBy(value))
                 {
                     foreach (int tile in pair)
                     {
                         MoveTo(game, screen, tile, 6);
+                        var click = cues["button_click_version_25"];
                         game.Press(Keys.A);
+                        Assert.True(tile != pair.First() || click != cues["button_click_version_25"]);
                     }
                     Assert.All(pictures.Where(p => p.value().value_as_int() == pair.Key), p => Assert.Equal(1f, p.alpha.value));
                 }
@@ -257,6 +283,16 @@ namespace BrainJump.Tests
                     }
                 }
                 EndsAndReturnsToTheMenu(game, screen, SUBGAME_TYPE.ST_SUDOKU, true);
+
+                // any cell of a box can be given, its first one too
+                int[,] given = GameDriver.Field<int[,]>(screen, "_problemSet");
+                bool firstCellGiven = false;
+                for (int i = 0; i < 5 && !firstCellGiven; i++)
+                {
+                    ((SubGameScreenMathSudoku)screen).GenerateGame(SubGameScreenMathSudoku.GameLevel.SIMPLE);
+                    firstCellGiven = Enumerable.Range(0, 9).Any(box => given[box / 3 * 3, box % 3 * 3] != 0);
+                }
+                Assert.True(firstCellGiven);
             }
         }
 

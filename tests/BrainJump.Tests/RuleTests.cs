@@ -92,6 +92,33 @@ namespace BrainJump.Tests
         }
 
         // Rounds drawn as the sub-game draws them: shapes, colours and numbers, and a colour shows the colour named
+        // The game's Random, but its next draws are these
+        class Scripted : System.Random
+        {
+            readonly Queue<int> draws;
+            public Scripted(params int[] _draws) { draws = new Queue<int>(_draws); }
+            public override int Next(int maxValue) { return draws.Count > 0 ? draws.Dequeue() : base.Next(maxValue); }
+        }
+
+        // A year with two songs of one title: the other artist of it is no wrong choice
+        [Fact]
+        public void SeventiesAnotherArtistOfTheSameSongIsNoChoice()
+        {
+            using (GameDriver game = new GameDriver(1, false))
+            {
+                SubGameScreen screen = Open(game, 9);
+                var years = GameDriver.Field<List<string[,]>>(screen, "songsByYear");
+                int year = years.FindIndex(songs => Enumerable.Range(0, songs.GetLength(0)).Count(i => songs[i, 1] == "Superstar") == 2);
+                int[] superstar = Enumerable.Range(0, years[year].GetLength(0)).Where(i => years[year][i, 1] == "Superstar").ToArray();
+                typeof(SubGameScreen).GetField("previousRoundAnswerIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(screen, -1);
+                typeof(ScreenManager).GetField("rand", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game.ScreenManager, new Scripted(year, superstar[0], superstar[1]));
+                screen.GetType().GetMethod("generateWordChoices", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);
+
+                Assert.Equal(years[year][superstar[0], 0], Correct(screen));
+                Assert.DoesNotContain(years[year][superstar[1], 0], GameDriver.Field<List<SpriteTypeWrapper>>(screen, "spriteChoices").Select(c => c.ToString()));
+            }
+        }
+
         [Fact]
         public void ShapeRecognitionRoundsAreShapesColoursAndNumbersAndAColourShowsItsName()
         {

@@ -103,6 +103,7 @@ namespace BrainJump.Tests
                 Assert.Equal(average, stats.lastScore);
                 Assert.Equal(average, stats.highScore);
                 Assert.Equal(0, stats.gamesNoWrongAnswers);
+                Assert.Equal(1, stats.roundsStarted);   // one game started, whatever its rounds
 
                 game.Press(Keys.Escape);
                 Assert.IsType<MainMenuScreen>(game.Top);
